@@ -1,0 +1,235 @@
+using UnityEngine;
+
+[System.Serializable]
+public class DropBombs : MonoBehaviour {
+	
+	public GameObject prefab;
+	public GameObject prefab2;
+	/// <summary>
+	/// Stored as a whole number, so the cooldown end is truncated: at Time.time 7.8 with nextBomb 4
+	/// it becomes 11, a 3.2 s wait.
+	/// </summary>
+	private int blast;
+	public int nextBomb;
+	public GameObject player;
+	
+	private int countBombs;
+	/// <summary>
+	/// Ring buffer of remote bombs shared with DetonateButton; it needs at least four slots because
+	/// the index wraps at 4.
+	/// </summary>
+	public GameObject[] bombs;
+	/// <summary>
+	/// Static and only set from the pickup, so remote mode lasts for the rest of the session's
+	/// scenes.
+	/// </summary>
+	static public bool remote;
+	/// <summary>
+	/// Static count of remote bombs placed; the code here only ever increases it.
+	/// </summary>
+	static public int totalbombs;
+	static public DropBombs instancedropbomb;
+	
+	private int i;
+	
+	
+	public DropBombs()
+	{
+		nextBomb = 4;
+	}
+	
+	
+	public virtual void Start () {
+		
+		// Exposes the latest instance globally; with several drop buttons, the last one to run
+		// Start wins.
+		instancedropbomb = this;
+		
+		player = GameObject.Find("Player");
+       
+	}
+
+	public virtual void OnClick () {
+		int a;
+		Vector3 b;
+		Vector3 c;
+		Vector3 f;
+		Vector3 l;
+		Vector3 n;
+		Vector3 r;
+		Vector3 x;
+		if(JoyMove.alive == true)
+		{
+			// BNum is the burst size: how many timed bombs can be dropped before the cooldown
+			// starts, and the cap on live remote bombs; any value above 4 acts like 4.
+			a = JoyMove.BNum;
+			Vector3 y;
+            Vector3 z;
+			Vector3 asss;
+			
+			if(a == 1){						
+				if(remote == false){
+					// With a burst of one, every timed bomb starts the nextBomb-second cooldown.
+					if(blast < Time.time)
+					{			
+						// Bombs are always placed at height 2.5, under the player's x and z.
+						b = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
+						
+						
+						Instantiate(prefab, b, Quaternion.identity);	
+						audio.Play();
+						
+						blast = (int)(Time.time + nextBomb);				
+					}
+				}
+				else if(totalbombs == 0)
+				{
+					audio.Play();
+					c = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
+						
+					// Stores the bomb for DetonateButton; when the index wraps, an older entry in
+					// that slot is overwritten.
+					bombs[i] = (GameObject)Instantiate(prefab2, c, Quaternion.identity);	
+						
+					i ++;
+					if(i == 4)
+						i = 0;
+					
+					totalbombs ++;
+				}
+			}
+			else if(a == 2){
+				if(remote == false){
+				if(blast < Time.time)
+				{					
+					// Counts bombs in the current burst; the cooldown starts only after the
+					// second, so two bombs can go down back to back.
+					countBombs++;
+					
+					f = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
+						
+					Instantiate(prefab, f, Quaternion.identity);	
+					audio.Play();
+					if(countBombs == 2)
+					{
+						blast = (int)(Time.time + nextBomb);	
+						countBombs = 0;
+					}
+					
+					
+				}}
+				else if(totalbombs < 2)
+				{
+					audio.Play();
+					l = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
+						
+					bombs[i] = (GameObject)Instantiate(prefab2, l, Quaternion.identity);	
+						
+					i ++;
+					if(i == 4)
+						i = 0;
+					
+					totalbombs ++;
+				}
+			}
+			else if(a == 3){
+				if(remote == false){
+					if(blast < Time.time)
+					{
+					countBombs ++;
+					audio.Play();
+					n = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
+						
+					Instantiate(prefab, n, Quaternion.identity);	
+						
+						
+						// Third bomb of the burst starts the cooldown and resets the count.
+						if(countBombs == 3)
+					{
+						blast = (int)(Time.time + nextBomb);	
+						countBombs = 0;
+					}
+					}
+				}
+				else if(totalbombs < 3)
+				{
+					audio.Play();
+					r = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
+						
+					bombs[i] = (GameObject)Instantiate(prefab2, r, Quaternion.identity);	
+						
+					i ++;
+					if(i == 4)
+						i = 0;
+					
+					totalbombs ++;
+				}
+			}
+			else if(a == 4){
+				if(remote == false){
+					if(blast < Time.time)
+					{
+					audio.Play();
+					countBombs ++;
+					x= new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
+						
+					Instantiate(prefab, x, Quaternion.identity);	
+						
+						// Fourth bomb of the burst starts the cooldown and resets the count.
+						if(countBombs == 4)
+						{
+							blast = (int)(Time.time + nextBomb);	
+							countBombs = 0;
+						}
+					}
+				}
+				else if(totalbombs < 4)
+				{
+					audio.Play();
+					y = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
+						
+					bombs[i] = (GameObject)Instantiate(prefab2, y, Quaternion.identity);	
+						
+					i ++;
+					if(i == 4)
+						i = 0;
+					
+					totalbombs ++;
+				}
+			}
+			else{
+					if(remote == false){
+					if(blast < Time.time)
+					{
+					audio.Play();
+					countBombs ++;
+					z= new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
+						
+					Instantiate(prefab, z, Quaternion.identity);	
+						
+						if(countBombs == 4)
+						{
+							blast = (int)(Time.time + nextBomb);	
+							countBombs = 0;
+						}
+					}
+				}
+				else if(totalbombs < 4)
+				{
+					audio.Play();
+					asss = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
+						
+					bombs[i] = (GameObject)Instantiate(prefab2, asss, Quaternion.identity);	
+						
+					i ++;
+					if(i == 4)
+						i = 0;
+					
+					totalbombs ++;
+				}
+			}
+			
+			
+		}
+	}
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+
+[System.Serializable]
+public class NormalBombRange : MonoBehaviour {
+	public void OnTriggerEnter (Collider other){
+		if (other.gameObject.name == "Player") {
+			notify.notifyins.displayMessage ("Bomb range increased. Be careful!");
+			// The range grows before the switch, so values 2 and 3 read as after pickup; beyond
+			// that it keeps rising while claiming max.
+			JoyMove.NBRange++;
+			switch (JoyMove.NBRange){
+			case 2:
+				notify.notifyins.displayMessage ("Bomb range increased. Be careful!");
+				break;
+			case 3:
+				notify.notifyins.displayMessage ("Bomb range increased to max. Plant and run!");
+				break;
+			default:
+				notify.notifyins.displayMessage ("Bomb range already at max");
+				break;
+
+
+			}
+
+
+			// Pickup is consumed whichever message was shown.
+			Destroy(gameObject);
+			
+		}
+	}
+	public void Update (){
+		transform.Rotate(0,40 * Time.deltaTime,0);
+	}
+	
+}

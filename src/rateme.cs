@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class rateme : MonoBehaviour {
+	
+		public void  OnClick () {
+		Application.OpenURL("market://details?id=com.calnorexgames.bombertoons");
+	}
+	
+}
