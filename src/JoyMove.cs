@@ -125,6 +125,7 @@ public class JoyMove : UnityEngine.MonoBehaviour
             // The go object stays up for 4 seconds before scene 0 loads.
             go.SetActive(true);
             yield return new UnityEngine.WaitForSeconds(4);
+            alive = true;
             UnityEngine.Application.LoadLevel(0);
         }
     }

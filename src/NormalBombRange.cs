@@ -6,7 +6,7 @@ public class NormalBombRange : MonoBehaviour {
 		if (other.gameObject.name == "Player") {
 			notify.notifyins.displayMessage ("Bomb range increased. Be careful!");
 			// The range grows before the switch, so values 2 and 3 read as after pickup; beyond
-			// that it keeps rising while claiming max.
+			// that it is set back to the maximum of 3.
 			JoyMove.NBRange++;
 			switch (JoyMove.NBRange){
 			case 2:
@@ -16,6 +16,7 @@ public class NormalBombRange : MonoBehaviour {
 				notify.notifyins.displayMessage ("Bomb range increased to max. Plant and run!");
 				break;
 			default:
+				JoyMove.NBRange = 3;
 				notify.notifyins.displayMessage ("Bomb range already at max");
 				break;
 

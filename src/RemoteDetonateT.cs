@@ -5,7 +5,7 @@ public class RemoteDetonateT : MonoBehaviour {
 	
 	
 	
-	public JoyMove remoteButton;
+	public JoyMoveTut remoteButton;
 	public GameObject Player;
 	
 	
@@ -13,9 +13,9 @@ public class RemoteDetonateT : MonoBehaviour {
 	public virtual void Start () {
 			
 		Player = GameObject.Find("Player");
-		// Requires an object named exactly "Player" that carries a JoyMove component; otherwise
-		// the trigger handler later fails.
-		remoteButton = (JoyMove) Player.GetComponent(typeof(JoyMove));
+		// Requires an object named exactly "Player" that carries the tutorial's JoyMoveTut;
+		// otherwise the trigger handler later fails.
+		remoteButton = (JoyMoveTut) Player.GetComponent(typeof(JoyMoveTut));
 	
 		
 	}

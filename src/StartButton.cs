@@ -14,6 +14,9 @@ void OnClick(){
 		JoyMove.DBRange = 1;
 		JoyMove.NBRange = 1;
 		JoyMove.PlayerHealth = 5;
+		JoyMove.speed = 9;
+		JoyMove.speedCount = 0;
+		DropBombs.remote = false;
 		LevelControl.level = 1;
  
    // The saved prefs are reset along with the statics so that Continue cannot restore an older

@@ -16,6 +16,8 @@ public class doortut : MonoBehaviour {
 				JoyMove.DBRange = 1;
 				JoyMove.NBRange = 1;
 				JoyMove.PlayerHealth = 5;
+				JoyMove.speed = 9;
+				JoyMove.speedCount = 0;
 				LevelControl.level = 1;
 				
 				PlayerPrefs.SetInt ("NBR", 1);

@@ -41,9 +41,9 @@ public class explosionforce : MonoBehaviour {
 		{		other.gameObject.renderer.material.color=Color.red;
 			Destroy(other.gameObject,2.3f);
 				}
-		// Plain enemies die at once; Enemy6 splits and Enemy7 takes damage, so both are excluded
-		// here.
-		if (other.gameObject.tag=="enemy"&& other.gameObject.name!="Enemy6(Clone)" && other.gameObject.name!="Enemy7(Clone)")
+		// Plain enemies die at once; Enemy6 splits, Enemy7 takes damage and Enemy8 stays, so they
+		// are excluded here.
+		if (other.gameObject.tag=="enemy"&& other.gameObject.name!="Enemy6(Clone)" && other.gameObject.name!="Enemy7(Clone)" && other.gameObject.name!="Enemy8(Clone)")
 		{
 			Vector3 objectPos = new Vector3(other.gameObject.transform.position.x, 4.5f,other.gameObject.transform.position.z);
 			Instantiate(effect, objectPos, Quaternion.identity);

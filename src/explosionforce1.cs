@@ -32,7 +32,7 @@ public class explosionforce1 : MonoBehaviour {
 			iTween.FadeTo (other.gameObject, 0.0F, 2.3f);
 			Destroy(other.gameObject,2.3f);
 				}
-		if (other.gameObject.tag=="enemy"&& other.gameObject.name!="Enemy6(Clone)" && other.gameObject.name!="Enemy7(Clone)")
+		if (other.gameObject.tag=="enemy"&& other.gameObject.name!="Enemy6(Clone)" && other.gameObject.name!="Enemy7(Clone)" && other.gameObject.name!="Enemy8(Clone)")
 		{
 			Vector3 objectPos = new Vector3(other.gameObject.transform.position.x, 4.5f,other.gameObject.transform.position.z);
 			Instantiate(effect, objectPos, Quaternion.identity);

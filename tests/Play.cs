@@ -1,0 +1,50 @@
+// For the tests: a fresh start of the program, with its own saved prefs, the game's statics as a new
+// process has them, a seeded Random, and what it prints.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public sealed class Play : IDisposable {
+	public readonly StringWriter Out = new StringWriter();
+	readonly string prefs = Path.GetTempFileName();
+
+	/// <summary>Saved prefs as "KEY VALUE" lines, e.g. "TUT 23".</summary>
+	public Play(string saved = "", int seed = 1) {
+		File.WriteAllText(prefs, saved.Replace(", ", "\n"));
+		PlayerPrefs.path = prefs;
+		UnityEngine.Random.seed = seed;
+		Engine.Out = Out;
+		Engine.Errors.Clear();
+		Engine.Axis("Horizontal", 0);
+		Engine.Axis("Vertical", 0);
+		Time.timeScale = 1;
+		JoyMove.NBRange = JoyMove.DBRange = JoyMove.BNum = 1;
+		JoyMove.fireproof = false;
+		JoyMove.speed = 9;
+		JoyMove.speedCount = JoyMove.walkthroughB = JoyMove.walkthroughBk = 0;
+		JoyMove.alive = true;
+		JoyMove.PlayerHealth = 5;
+		LevelControl.level = 1;
+		DropBombs.remote = false;
+		DropBombs.totalbombs = 0;
+		Program.Start();
+	}
+
+	public void Do(params string[] lines) {
+		foreach (string line in lines) Program.Command(line);
+	}
+
+	public static GameObject[] All(string name) => Engine.Shown().Where(g => g.name == name).ToArray();
+
+	public static Vector3 At(string name) => GameObject.Find(name).transform.position;
+
+	public void Dispose() {
+		Engine.Out = Console.Out;
+		File.Delete(prefs);
+		Assert.Empty(Engine.Errors);
+	}
+}
