@@ -52,7 +52,11 @@ namespace UnityEngine {
 			}
 		}
 
-		public static void Load(object scene) => LoadNow(scene);
+		/// <summary>The start loads its first scene.</summary>
+		public static void Load(object scene) {
+			quit = false;
+			LoadNow(scene);
+		}
 
 		public static void Key(string name) => Input.keysDown.Add(name.ToLowerInvariant());
 		public static void Axis(string name, float value) => Input.axes[name] = value;

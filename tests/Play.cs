@@ -4,6 +4,7 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -18,7 +19,6 @@ public sealed class Play : IDisposable {
 		PlayerPrefs.path = prefs;
 		UnityEngine.Random.seed = seed;
 		Engine.Out = Out;
-		Engine.Errors.Clear();
 		Engine.Axis("Horizontal", 0);
 		Engine.Axis("Vertical", 0);
 		Time.timeScale = 1;
@@ -32,11 +32,30 @@ public sealed class Play : IDisposable {
 		DropBombs.remote = false;
 		DropBombs.totalbombs = 0;
 		Program.Start();
+		Engine.Errors.Clear();
 	}
 
 	public void Do(params string[] lines) {
 		foreach (string line in lines) Program.Command(line);
 	}
+
+	/// <summary>Puts PowerUps[index] of the level where the player stands, and lets it be taken.</summary>
+	public void Give(int index) {
+		Object.Instantiate(Level.PowerUps[index], At("Player"), Quaternion.identity);
+		Do("wait 0.1");
+	}
+
+	/// <summary>Puts an object at a cell of the map; cell (0, 0) is the spawn point.</summary>
+	public static GameObject Put(GameObject g, int column, int row) {
+		g.transform.position = Scenes.Cell(column, row);
+		return g;
+	}
+
+	public static GameObject Make(GameObject prefab, int column, int row) => (GameObject)Object.Instantiate(prefab, Scenes.Cell(column, row), Quaternion.identity);
+
+	public static GameObject Player => GameObject.Find("Player");
+
+	public static LevelControl Level => GameObject.Find("LevelControl").GetComponent<LevelControl>();
 
 	public static GameObject[] All(string name) => Engine.Shown().Where(g => g.name == name).ToArray();
 
