@@ -94,4 +94,95 @@ public class BombTests {
 		p.Do("click BombButton", "click DetonateButton");
 		Assert.Empty(Play.All("RemoteBomb(Clone)"));
 	}
+
+	[Fact]
+	public void BlastsFollowTheRangeBlocksStopTheirDirectionAndOnlyAFireproofPlayerSurvives() {
+		using Play p = Level();
+		p.Empty();
+		Play.Put(Play.Player, 0, 0);
+		JoyMove.fireproof = true;
+		for (int range = 1; range <= 3; range++) {
+			JoyMove.NBRange = range;
+			Play.Make(Drop.prefab, 0, 1);
+			Play.Make(Drop.prefab, 4, 0);
+			p.Do("wait 3.05");
+			Assert.Single(Play.All("BlastH" + range + "(Clone)"));
+			Assert.Equal(2, Play.All("BlastV" + range + "(Clone)").Length);
+			Assert.Equal(Scenes.Cell(4, 0).x, Play.At("BlastH" + range + "(Clone)").x);
+			p.Do("wait 2");
+		}
+		Assert.True(JoyMove.alive);
+		JoyMove.fireproof = false;
+		Play.Make(Drop.prefab, 0, 1);
+		p.Do("wait 3.05");
+		Assert.False(JoyMove.alive);
+		Assert.Equal("dying", Play.Player.animation.playing);
+	}
+
+	[Fact]
+	public void DynamiteGoesOffAfterThreeSecondsFlingingAndBreakingTheBricksAround() {
+		using Play p = Level();
+		p.Give(2);
+		Assert.Contains("Notice: Dynamites unlocked. Dynamites have radial blast range", p.Out.ToString());
+		GameObject brick = Play.All("Brick").Single(b => b.transform.position.Equals(Scenes.Cell(15, 0)));
+		p.Do("click DynamiteButton", "press left", "wait 1.5", "release left", "wait 1.45");
+		Assert.Single(Play.All("Dynamite(Clone)"));
+		p.Do("wait 0.1");
+		Assert.Single(Play.All("DynamiteBlast1(Clone)"));
+		Assert.InRange(brick.rigidbody.velocity.x, 10, 40);
+		p.Do("wait 3");
+		Assert.False(brick);
+		Assert.True(JoyMove.alive);
+		JoyMove.DBRange = 2;
+		p.Do("wait 4", "click DynamiteButton", "wait 3.1");
+		Assert.Single(Play.All("DynamiteBlast2(Clone)"));
+	}
+
+	[Fact]
+	public void KillingEveryEnemyBringsTheCountToZeroAndSaysSo() {
+		using Play p = Level();
+		Transform blast = Drop.prefab.GetComponent<Blast1>().blastH1;
+		foreach (GameObject enemy in Play.All("Enemy1(Clone)")) Object.Instantiate(blast, enemy.transform.position, Quaternion.identity);
+		p.Do("wait 0.1");
+		Assert.Empty(Play.All("Enemy1(Clone)"));
+		Assert.Equal(0, LevelControl.TotalEnemies);
+		Assert.Contains("Notice: All enemies are dead. \n Find the blue powerup to go to the next level", p.Out.ToString());
+	}
+
+	/// <summary>Enemy6 splits in two, Enemy7 takes two hits, Enemy8 stays and brings two more, under
+	/// bombs and dynamite alike; the all-dead notice shows three times at most.</summary>
+	[Fact]
+	public void BlastsSplitEnemy6WoundEnemy7AndFeedOffEnemy8() {
+		using Play p = Level();
+		p.Empty();
+		Transform blast = Drop.prefab.GetComponent<Blast1>().blastH1;
+		LevelControl.TotalEnemies = 0;
+		TextMesh notice = GameObject.Find("Notice").GetComponent<TextMesh>();
+		for (int i = 0; i < 4; i++) {
+			notice.text = "";
+			Object.Instantiate(blast, Scenes.Cell(3, 3), Quaternion.identity);
+			p.Do("wait 0.05");
+			Assert.Equal(i < 3, notice.text.StartsWith("All enemies are dead"));
+			p.Do("wait 1.8");
+		}
+		Transform dynamite = Play.Control.dinamite.GetComponent<DropBombsDinamite>().prefab.GetComponent<dinamiteBlast>().coll;
+		GameObject six = Play.Make(Play.Control.enemy6, 4, 6), seven = Play.Make(Play.Control.enemy7, 10, 6);
+		GameObject eight = Play.Make(Play.Control.enemy8, 16, 6), eight2 = Play.Make(Play.Control.enemy8, 16, 10);
+		p.Do("wait 3.1");
+		LevelControl.TotalEnemies = 4;
+		foreach (GameObject g in new[] { six, seven, eight }) Object.Instantiate(blast, g.transform.position, Quaternion.identity);
+		Object.Instantiate(dynamite, eight2.transform.position, Quaternion.identity);
+		p.Do("wait 0.05");
+		Assert.False(six);
+		Assert.Equal(1, seven.GetComponent<enemy7>().health);
+		Assert.True(eight && eight2);
+		Assert.Equal(4 + 1 + 2 + 2, LevelControl.TotalEnemies);
+		// The player, Enemy7, the two Enemy8 and six new enemies walk the map.
+		Assert.Equal(1 + 3 + 6, Engine.Shown().Count(g => g.GetComponent<CharacterController>() != null));
+		p.Do("wait 2");
+		Object.Instantiate(blast, seven.transform.position, Quaternion.identity);
+		p.Do("wait 0.05");
+		Assert.False(seven);
+		Assert.Equal(8, LevelControl.TotalEnemies);
+	}
 }

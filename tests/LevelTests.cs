@@ -42,7 +42,7 @@ public class LevelTests {
 	[Fact]
 	public void TheDynamiteRangePickupIsOfferedOnlyWhileTheDynamiteButtonShows() {
 		using Play p = Level();
-		LevelControl level = Play.Level;
+		LevelControl level = Play.Control;
 		for (int i = 0; i < 120; i++) level.PowerPlacements3();
 		Assert.Empty(Play.All("DynamiteRangePowerUp(Clone)"));
 		int dynamites = Play.All("DynamitePowerUp(Clone)").Length;

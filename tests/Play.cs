@@ -41,7 +41,7 @@ public sealed class Play : IDisposable {
 
 	/// <summary>Puts PowerUps[index] of the level where the player stands, and lets it be taken.</summary>
 	public void Give(int index) {
-		Object.Instantiate(Level.PowerUps[index], At("Player"), Quaternion.identity);
+		Object.Instantiate(Control.PowerUps[index], At("Player"), Quaternion.identity);
 		Do("wait 0.1");
 	}
 
@@ -53,9 +53,24 @@ public sealed class Play : IDisposable {
 
 	public static GameObject Make(GameObject prefab, int column, int row) => (GameObject)Object.Instantiate(prefab, Scenes.Cell(column, row), Quaternion.identity);
 
+	/// <summary>Level 1 of the seed with its enemies tagged (3 s in), the player at a cell.</summary>
+	public static Play Level(int column = 0, int row = 0, string saved = "TUT 23") {
+		Play p = new Play(saved);
+		p.Do("click Start", "wait 3.2");
+		Put(Player, column, row);
+		return p;
+	}
+
+	/// <summary>Takes the enemies, shown bricks, power-ups and door out of the level.</summary>
+	public void Empty() {
+		foreach (GameObject g in Engine.Shown())
+			if (g.tag == "enemy" || g.tag == "bricks" || g.tag == "powerup" || g.name == "Door(Clone)") Object.Destroy(g);
+		Do("wait 0.05");
+	}
+
 	public static GameObject Player => GameObject.Find("Player");
 
-	public static LevelControl Level => GameObject.Find("LevelControl").GetComponent<LevelControl>();
+	public static LevelControl Control => GameObject.Find("LevelControl").GetComponent<LevelControl>();
 
 	public static GameObject[] All(string name) => Engine.Shown().Where(g => g.name == name).ToArray();
 
