@@ -102,7 +102,8 @@ public static class Scenes {
 	static GameObject Blast<T>(string name, float length, Action<T> set = null) where T : MonoBehaviour, new() {
 		GameObject g = Make(name, Vector3.zero);
 		Box<Collider>(g, length, 3, true);
-		set?.Invoke(g.AddComponent<T>());
+		T script = g.AddComponent<T>();
+		set?.Invoke(script);
 		return Prefab(g);
 	}
 
