@@ -107,6 +107,22 @@ public static class Scenes {
 		return Prefab(g);
 	}
 
+	/// <summary>The bomb button's timed and remote bombs, each with its blasts for ranges 1 to 3.</summary>
+	static GameObject PlayerBombs(DropBombs drop, Action<dynamic> kills) {
+		drop.prefab = Bomb("Bomb", out dynamic timed, g => g.AddComponent<TimedBlast1>());
+		drop.prefab2 = Bomb("RemoteBomb", out dynamic remote, g => g.AddComponent<Blast1>());
+		drop.bombs = new GameObject[4];
+		foreach (Blast1 b in new[] { timed, remote })
+			for (int r = 1; r <= 3; r++) {
+				Type t = typeof(Blast1);
+				t.GetField("Hexplosion" + r).SetValue(b, Effect("FireH" + r).transform);
+				t.GetField("Vexplosion" + r).SetValue(b, Effect("FireV" + r).transform);
+				t.GetField("blastH" + r).SetValue(b, Blast<explosionforce1>("BlastH" + r, 10 * r + 4, x => kills(x)).transform);
+				t.GetField("blastV" + r).SetValue(b, Blast<explosionforce1>("BlastV" + r, 10 * r + 4, x => kills(x)).transform);
+			}
+		return drop.prefab;
+	}
+
 	static GameObject Pickup<T>(string name) where T : MonoBehaviour, new() {
 		GameObject g = Make(name, Vector3.zero, null, "powerup");
 		Box<Collider>(g, 3, 3, true);
@@ -164,17 +180,6 @@ public static class Scenes {
 			x.enemy4 = e3;
 			x.enemy5 = e4;
 		};
-		GameObject timed = Bomb("Bomb", out dynamic tb, g => g.AddComponent<TimedBlast1>());
-		GameObject remote = Bomb("RemoteBomb", out dynamic rb, g => g.AddComponent<Blast1>());
-		foreach (dynamic b in new[] { tb, rb })
-			for (int r = 1; r <= 3; r++) {
-				string n = r.ToString();
-				Type t = typeof(Blast1);
-				t.GetField("Hexplosion" + n).SetValue(b, Effect("FireH" + n).transform);
-				t.GetField("Vexplosion" + n).SetValue(b, Effect("FireV" + n).transform);
-				t.GetField("blastH" + n).SetValue(b, Blast<explosionforce1>("BlastH" + n, 10 * r + 4, x => kills(x)).transform);
-				t.GetField("blastV" + n).SetValue(b, Blast<explosionforce1>("BlastV" + n, 10 * r + 4, x => kills(x)).transform);
-			}
 		GameObject dynamite = Make("Dynamite", Vector3.zero);
 		dinamiteBlast db = dynamite.AddComponent<dinamiteBlast>();
 		db.effect = Effect("DynamiteFire").transform;
@@ -205,11 +210,8 @@ public static class Scenes {
 
 		// The buttons.
 		GameObject bombButton = Make("BombButton", Vector3.zero);
-		DropBombs drop = bombButton.AddComponent<DropBombs>();
+		GameObject timed = PlayerBombs(bombButton.AddComponent<DropBombs>(), kills);
 		bombButton.AddComponent<AudioSource>();
-		drop.prefab = timed;
-		drop.prefab2 = remote;
-		drop.bombs = new GameObject[4];
 		GameObject detonate = Hidden(Make("DetonateButton", Vector3.zero));
 		detonate.AddComponent<DetonateButton>().dropBombButton = bombButton;
 		GameObject dynamiteButton = Hidden(Make("DynamiteButton", Vector3.zero));
@@ -317,21 +319,8 @@ public static class Scenes {
 		player.AddComponent<JoyMoveTut>().detonate = detonate;
 		Arrows(player);
 
-		// The bombs, as in the level but with range-1 blasts only.
 		GameObject death = Effect("EnemyDeath");
-		foreach (bool isTimed in new[] { true, false }) {
-			GameObject bomb = Bomb(isTimed ? "Bomb" : "RemoteBomb", out dynamic b, g => isTimed ? g.AddComponent<TimedBlast1>() : g.AddComponent<Blast1>());
-			if (isTimed) drop.prefab = bomb;
-			else drop.prefab2 = bomb;
-			for (int r = 1; r <= 3; r++) {
-				Type t = typeof(Blast1);
-				t.GetField("Hexplosion" + r).SetValue(b, Effect("FireH").transform);
-				t.GetField("Vexplosion" + r).SetValue(b, Effect("FireV").transform);
-				t.GetField("blastH" + r).SetValue(b, Blast<explosionforce1>("BlastH", 14, x => x.effect = death).transform);
-				t.GetField("blastV" + r).SetValue(b, Blast<explosionforce1>("BlastV", 14, x => x.effect = death).transform);
-			}
-		}
-		drop.bombs = new GameObject[4];
+		PlayerBombs(drop, x => x.effect = death);
 
 		Box<Collider>(Make("Trigger1", Cell(2, 0)), 1, CellSize, true).gameObject.AddComponent<trigger1>();
 		Box<Collider>(Make("Trigger2", Cell(4, 0)), 1, CellSize, true).gameObject.AddComponent<trigger2>();
