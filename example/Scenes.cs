@@ -144,10 +144,24 @@ public static class Scenes {
 	static void Arrows(GameObject player) {
 		Make("forward", Vector3.zero).AddComponent<forward>().character = player;
 		Make("backward", Vector3.zero).AddComponent<backward>().character = player;
-		Make("right", Vector3.zero).AddComponent<right>().character = player;
+		GameObject right = Make("right", Vector3.zero);
+		right.AddComponent<right>().character = player;
+		Touchable(right, 100, "OnDragOver", "OnDragOver", "OnDragOut", "OnDragOut");
 		GameObject left = Make("left", Vector3.zero);
 		left.transform.rotation = Quaternion.Euler(0, 180, 0);
 		left.AddComponent<left>().character = player;
+	}
+
+	/// <summary>A 64-pixel square on the screen at x that sends the named messages on touch down,
+	/// hold, release inside and release outside.</summary>
+	static void Touchable(GameObject button, float x, string down, string hold, string inside, string outside) {
+		button.AddComponent<GUITexture>().pixelInset = new Rect(x, 0, 64, 64);
+		button.guiTexture.texture = new Texture { name = button.name };
+		ControllerGUIButton touch = button.AddComponent<ControllerGUIButton>();
+		touch.functionTouchDown = down;
+		touch.functionTouchedDownAndContinue = hold;
+		touch.functionTouchUpInside = inside;
+		touch.functionTouchUpOutside = outside;
 	}
 
 	static void Notice() {
@@ -218,9 +232,7 @@ public static class Scenes {
 		dynamiteButton.AddComponent<DropBombsDinamite>().prefab = dynamite;
 		GameObject pauseButton = Make("Pause", Vector3.zero);
 		pauseButton.AddComponent<pause>();
-		pauseButton.AddComponent<GUITexture>().pixelInset = new Rect(0, 0, 64, 64);
-		pauseButton.guiTexture.texture = new Texture { name = "pause" };
-		pauseButton.AddComponent<ControllerGUIButton>().functionTouchUpInside = "OnClick";
+		Touchable(pauseButton, 0, null, null, "OnClick", null);
 		Make("Back", Vector3.zero).AddComponent<back>();
 
 		// The player, with keyboard walking and the space-key bomb.

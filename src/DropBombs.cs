@@ -20,8 +20,8 @@ public class DropBombs : MonoBehaviour {
 	/// </summary>
 	public GameObject[] bombs;
 	/// <summary>
-	/// Static and only set from the pickup, so remote mode lasts for the rest of the session's
-	/// scenes.
+	/// Static, so remote mode lasts across the level's scenes; a death, the end of the tutorial
+	/// and a new game turn it off.
 	/// </summary>
 	static public bool remote;
 	/// <summary>

@@ -36,9 +36,19 @@ public class PlayerTests {
 		Assert.InRange(Vector3.Distance(start, Play.At("Player")), 6, 8);
 	}
 
+	/// <summary>The right arrow walks from touch down while held, and stops on release inside or a
+	/// slide outside; the pause button takes a touch released on it, not one released outside.</summary>
 	[Fact]
-	public void ATouchReleasedOnThePauseButtonPressesItAndOneReleasedOutsideDoesNot() {
+	public void TouchButtonsSendTheirMessagesOnDownHoldAndReleaseInsideOrOutside() {
 		using Play p = Empty();
+		float start = Play.At("Player").x;
+		p.Do("touch 110 10 Began");
+		p.Do(Enumerable.Repeat("touch 120 10 Stationary", 25).ToArray());
+		p.Do("touch 110 10 Ended", "wait 0.5");
+		Assert.InRange(Play.At("Player").x - start, 26 * 0.18f - 0.01f, 26 * 0.18f + 0.01f);
+		start = Play.At("Player").x;
+		p.Do("touch 110 10 Began", "touch 300 10 Moved", "wait 0.5");
+		Assert.InRange(Play.At("Player").x - start, 0.17f, 0.19f);
 		p.Do("touch 10 10 Began", "touch 12 12 Ended");
 		Assert.Equal(0, Time.timeScale);
 		p.Do("touch 10 10 Began", "touch 10 10 Stationary", "touch 100 100 Ended", "wait 0.1");
