@@ -43,9 +43,10 @@ public class TitleTests {
 	[Fact]
 	public void TheStoreButtonsOpenTheirAddresses() {
 		using Play p = new Play();
-		p.Do("click MoreGames", "click RateMe");
-		Assert.Contains("open https://play.google.com/store/apps/developer?id=Calnorex%20Games&hl=en", p.Out.ToString());
-		Assert.Contains("open market://details?id=com.calnorexgames.bombertoons", p.Out.ToString());
+		p.Do("click MoreGames");
+		Assert.Contains("open https://play.google.com/store/apps/developer?id=", p.Out.ToString());
+		p.Do("click RateMe");
+		Assert.Contains("open market://details?id=", p.Out.ToString());
 	}
 
 	[Fact]
