@@ -99,9 +99,9 @@ public static class Scenes {
 		return Prefab(g);
 	}
 
-	static GameObject Blast<T>(string name, float length, Action<T> set = null) where T : MonoBehaviour, new() {
+	static GameObject Blast<T>(string name, float length, Action<T> set = null, float width = 3) where T : MonoBehaviour, new() {
 		GameObject g = Make(name, Vector3.zero);
-		Box<Collider>(g, length, 3, true);
+		Box<Collider>(g, length, width, true);
 		T script = g.AddComponent<T>();
 		set?.Invoke(script);
 		return Prefab(g);
@@ -197,8 +197,8 @@ public static class Scenes {
 		GameObject dynamite = Make("Dynamite", Vector3.zero);
 		dinamiteBlast db = dynamite.AddComponent<dinamiteBlast>();
 		db.effect = Effect("DynamiteFire").transform;
-		db.coll = Blast<explosionforce>("DynamiteBlast1", 14, x => { kills(x); x.radius = 8; x.power = 40; }).transform;
-		db.coll2 = Blast<explosionforce>("DynamiteBlast2", 24, x => { kills(x); x.radius = 14; x.power = 60; }).transform;
+		db.coll = Blast<explosionforce>("DynamiteBlast1", 14, x => { kills(x); x.radius = 8; x.power = 40; }, 14).transform;
+		db.coll2 = Blast<explosionforce>("DynamiteBlast2", 24, x => { kills(x); x.radius = 14; x.power = 60; }, 24).transform;
 		db.coll3 = db.effect;
 		Prefab(dynamite);
 		GameObject[] powerUps = {
@@ -302,7 +302,7 @@ public static class Scenes {
 	}
 
 	/// <summary>A corridor from the spawn point along +x: three steps, a brick over the remote
-	/// pickup, the yellow creature, and the door.</summary>
+	/// pickup, the door, and the yellow creature.</summary>
 	static void Tutorial() {
 		float length = CellSize * 17;
 		Wall(X0 + length / 2 - CellSize, Z0 + CellSize, length, CellSize);
@@ -348,7 +348,7 @@ public static class Scenes {
 		Box<CharacterController>(creature, 2.4f, 2.4f);
 		creature.AddComponent<Renderer>();
 		creature.AddComponent<enemydead>();
-		GameObject door = Make("Door", Cell(14, 0));
+		GameObject door = Make("Door", Cell(11, 0));
 		Box<Collider>(door, 3, 3, true);
 		door.AddComponent<doortut>();
 	}

@@ -25,6 +25,7 @@ public class JoyMoveTut : UnityEngine.MonoBehaviour
         gameObject.layer = 0;
         detonate.SetActive(false);
         DropBombs.remote = false;
+        JoyMove.alive = true;
     }
     public virtual void FixedUpdate()
     {

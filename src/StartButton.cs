@@ -17,6 +17,7 @@ void OnClick(){
 		JoyMove.speed = 9;
 		JoyMove.speedCount = 0;
 		DropBombs.remote = false;
+		JoyMove.alive = true;
 		LevelControl.level = 1;
  
    // The saved prefs are reset along with the statics so that Continue cannot restore an older
@@ -30,6 +31,7 @@ void OnClick(){
    PlayerPrefs.SetInt("DET" , 0);		
    PlayerPrefs.SetInt("DY", 0);
    PlayerPrefs.SetInt("WB", 0);
+   PlayerPrefs.SetInt("LM", 1);
    PlayerPrefs.Save();
 	
 

@@ -17,6 +17,7 @@ if(Input.GetKeyDown(KeyCode.Escape)){
    PlayerPrefs.SetInt("PH" , JoyMove.PlayerHealth);
    PlayerPrefs.SetInt("WB" , JoyMove.walkthroughB);													
    PlayerPrefs.Save();		
+   Time.timeScale = 1;
      Application.LoadLevel(0);}
 }
 }

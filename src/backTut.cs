@@ -6,7 +6,8 @@ public class backTut : MonoBehaviour {
 void Update () {
 
 if(Input.GetKeyDown(KeyCode.Escape)){
-// Tutorial progress is never saved, so leaving the tutorial just returns to the title screen.
+// Tutorial progress is never saved; the tutorial's remote mode is turned off before the title.
+DropBombs.remote = false;
 Application.LoadLevel(0);}
 }
 }

@@ -48,15 +48,17 @@ public class explosionforce : MonoBehaviour {
 			Vector3 objectPos = new Vector3(other.gameObject.transform.position.x, 4.5f,other.gameObject.transform.position.z);
 			Instantiate(effect, objectPos, Quaternion.identity);
 			Destroy(other.gameObject);
+			other.gameObject.tag="Untagged";
 			LevelControl.TotalEnemies--;
 			notify.notifyins.allenemiesdead(LevelControl.TotalEnemies);
 			
 		}
 		
-		if (other.gameObject.name=="Enemy6(Clone)")
+		if (other.gameObject.name=="Enemy6(Clone)" && other.gameObject.tag=="enemy")
 		{	Vector3 objectPos = new Vector3(other.gameObject.transform.position.x, 4.5f,other.gameObject.transform.position.z);
 			Instantiate(effect, objectPos, Quaternion.identity);
 			Destroy(other.gameObject);
+			other.gameObject.tag="Untagged";
 			
 			// Read after Destroy, which is deferred to the end of the frame, so the transform is
 			// still valid.

@@ -37,15 +37,18 @@ public class explosionforce1 : MonoBehaviour {
 			Vector3 objectPos = new Vector3(other.gameObject.transform.position.x, 4.5f,other.gameObject.transform.position.z);
 			Instantiate(effect, objectPos, Quaternion.identity);
 			Destroy(other.gameObject);
+			// Untagged so that the other arm of the blast does not count it again.
+			other.gameObject.tag="Untagged";
 			// No allenemiesdead call here; the single call at the end covers it.
 			LevelControl.TotalEnemies--;
 			
 		}
 		
-		if (other.gameObject.name=="Enemy6(Clone)")
+		if (other.gameObject.name=="Enemy6(Clone)" && other.gameObject.tag=="enemy")
 		{	Vector3 objectPos = new Vector3(other.gameObject.transform.position.x, 4.5f,other.gameObject.transform.position.z);
 			Instantiate(effect, objectPos, Quaternion.identity);
 			Destroy(other.gameObject);
+			other.gameObject.tag="Untagged";
 			
 			Vector3 objectPos1=other.gameObject.transform.position; 
 			int temp=Random.Range(0,5);

@@ -16,8 +16,8 @@ public class notify : MonoBehaviour {
 	}
 	public void displayMessage (string message){
 		ntext.text = string.Empty + message;
-		// Each call starts its own five-second clear, so an earlier timer can blank a newer
-		// message early.
+		// The clear still pending for an earlier message is stopped, so each message shows five seconds.
+		StopAllCoroutines();
 		StartCoroutine(clearMessage());
 	}
 	public IEnumerator clearMessage (){

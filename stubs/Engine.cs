@@ -79,7 +79,7 @@ namespace UnityEngine {
 			Each("Update");
 			foreach (Routine r in routines.ToArray())
 				if (r.owner.Gone || !r.owner.gameObject.activeInHierarchy) routines.Remove(r);
-				else if (r.frame < frame && Time.now >= r.until - 1e-6 && !Advance(r)) routines.Remove(r);
+				else if (routines.Contains(r) && r.frame < frame && Time.now >= r.until - 1e-6 && !Advance(r)) routines.Remove(r);
 			Each("OnGUI");
 			foreach ((Object obj, double at) t in timed.ToArray())
 				if (Time.now >= t.at - 1e-6) {
@@ -157,6 +157,9 @@ namespace UnityEngine {
 			if (Advance(r)) routines.Add(r);
 			return new Coroutine();
 		}
+
+		/// <summary>A stopped coroutine never runs again.</summary>
+		internal static void StopCoroutines(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
 
 		/// <summary>Runs a coroutine to its next yield; WaitForSeconds counts scaled game time.</summary>
 		static bool Advance(Routine r) {

@@ -59,6 +59,7 @@ namespace UnityEngine {
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+		public void StopAllCoroutines() => Engine.StopCoroutines(this);
 		public static void print(object message) => Engine.Print("" + message);
 	}
 

@@ -127,8 +127,10 @@ public class BombTests {
 		GameObject brick = Play.All("Brick").Single(b => b.transform.position.Equals(Scenes.Cell(15, 0)));
 		p.Do("click DynamiteButton", "press left", "wait 1.5", "release left", "wait 1.45");
 		Assert.Single(Play.All("Dynamite(Clone)"));
+		GameObject south = Play.Put(Play.All("Enemy1(Clone)")[0], 14, 1);
 		p.Do("wait 0.1");
 		Assert.Single(Play.All("DynamiteBlast1(Clone)"));
+		Assert.False(south);
 		Assert.InRange(brick.rigidbody.velocity.x, 10, 40);
 		p.Do("wait 3");
 		Assert.False(brick);
@@ -147,6 +149,27 @@ public class BombTests {
 		Assert.Empty(Play.All("Enemy1(Clone)"));
 		Assert.Equal(0, LevelControl.TotalEnemies);
 		Assert.Contains("Notice: All enemies are dead. \n Find the blue powerup to go to the next level", p.Out.ToString());
+	}
+
+	/// <summary>An enemy at a remote bomb's centre is in both arms of its blast, and dies once:
+	/// Enemy1 lowers the count by one, Enemy6 is replaced by two others once.</summary>
+	[Fact]
+	public void AnEnemyInBothArmsOfABlastIsCountedOnce() {
+		using Play p = Level();
+		p.Empty();
+		GameObject one = Play.Make(Play.Control.enemy1, 4, 0), six = Play.Make(Play.Control.enemy6, 12, 0);
+		p.Do("wait 3.1");
+		LevelControl.TotalEnemies = 2;
+		GameObject[] bombs = { Play.Make(Drop.prefab2, 4, 0), Play.Make(Drop.prefab2, 12, 0) };
+		Play.Put(one, 4, 0);
+		Play.Put(six, 12, 0);
+		p.Do("wait 0.02");
+		foreach (GameObject bomb in bombs) Object.Destroy(bomb);
+		p.Do("wait 0.05");
+		Assert.Equal(2, Play.All("BlastV1(Clone)").Length);
+		Assert.False(one || six);
+		Assert.Equal(2, LevelControl.TotalEnemies);
+		Assert.Equal(1 + 2, Engine.Shown().Count(g => g.GetComponent<CharacterController>() != null));
 	}
 
 	/// <summary>Enemy6 splits in two, Enemy7 takes two hits, Enemy8 stays and brings two more, under

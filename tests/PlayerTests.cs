@@ -127,10 +127,26 @@ public class PlayerTests {
 		Assert.Single(Play.All("BlastH1(Clone)"));
 	}
 
+	/// <summary>Escape leaves no tutorial remote, no pause and no death for the next scene.</summary>
+	[Fact]
+	public void EscapeLeavesNoRemoteNoPauseAndNoDeathForTheNextScene() {
+		using Play p = new Play("TUT 23, LM 3, NBR 1, DBR 1, BNUM 1, SP 9, PH 5");
+		p.Do("click Tutorial", "wait 0.1");
+		Play.Player.transform.position = Play.At("RemotePowerUp");
+		p.Do("wait 0.1", "key Escape", "wait 0.1", "click Continue", "wait 0.1", "click Pause", "key Escape", "wait 0.1", "click Continue", "wait 0.1");
+		Assert.Equal(1, Time.timeScale);
+		p.Do("click BombButton", "wait 3.1", "key Escape", "wait 0.1");
+		Assert.False(JoyMove.alive);
+		p.Do("click Start", "wait 0.1");
+		Assert.True(JoyMove.alive);
+		p.Do("click BombButton", "wait 3.1", "key Escape", "wait 0.1", "click Tutorial", "wait 0.1", "press right", "wait 0.5", "release right");
+		Assert.True(Play.At("Player").x > Scenes.Cell(0, 0).x + 3);
+	}
+
 	[Fact]
 	public void TheDoorRefusesWhileEnemiesAreLeftAndOtherwiseLeadsToTheNextLevelOrAfterTwentyTheTitle() {
+		// The door's notice comes 3 s after the level's hint, whose clear must not blank it.
 		using Play p = Play.Level();
-		p.Do("wait 2");
 		TextMesh notice = GameObject.Find("Notice").GetComponent<TextMesh>();
 		GameObject door = Play.All("Door(Clone)")[0];
 		Play.Player.transform.position = door.transform.position;

@@ -18,7 +18,7 @@ public class TitleTests {
 			p.Do("click Start", "wait 0.1");
 			Assert.Equal(1, Application.loadedLevel);
 			Assert.Equal((1, 5, 1), (JoyMove.NBRange, JoyMove.PlayerHealth, LevelControl.level));
-			Assert.Equal(1, PlayerPrefs.GetInt("NBR"));
+			Assert.Equal((1, 1), (PlayerPrefs.GetInt("NBR"), PlayerPrefs.GetInt("LM")));
 			Assert.Contains("LevelNumber: Level:1", p.Out.ToString());
 		}
 	}

@@ -24,7 +24,8 @@ public class TutorialTests {
 		p.Do("press left", "wait 2", "release left", "wait 6");
 		Assert.Null(GameObject.Find("Brick"));
 		Assert.Equal("Collect the power up", Message);
-		p.Do("press right", "wait 3", "release right");
+		p.Do("press right", "wait 3.2", "release right");
+		Assert.Contains("Notice: Collect this when no enemies are left", p.Out.ToString());
 		Assert.Equal("Now you can blast bombs at your own time \n Drop a bomb and then press the remote button \n Kill the yellow creature", Message);
 		Assert.NotNull(GameObject.Find("DetonateButton"));
 		p.Do("click BombButton", "press left", "wait 1.2", "release left", "wait 3");
