@@ -31,7 +31,7 @@ public class JoyMoveTut : UnityEngine.MonoBehaviour
     {
         if (call && alive2 == false)
         {
-            // Cleared first so the respawn coroutine starts only once.
+            // Cleared first so the respawn coroutine starts only once per death; respawn sets it again.
             call = false;
             StartCoroutine_Auto(respawn());
         }
@@ -45,6 +45,8 @@ public class JoyMoveTut : UnityEngine.MonoBehaviour
         JoyMove.alive = false;
         yield return new UnityEngine.WaitForSeconds(3);
         JoyMove.alive = true;
+        alive2 = true;
+        call = true;
         transform.position = new UnityEngine.Vector3 (-132.9983f, 0.0f, 49.63815f);
     }
     public virtual void remotedetonatebombs()

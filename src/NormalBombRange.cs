@@ -4,7 +4,6 @@ using UnityEngine;
 public class NormalBombRange : MonoBehaviour {
 	public void OnTriggerEnter (Collider other){
 		if (other.gameObject.name == "Player") {
-			notify.notifyins.displayMessage ("Bomb range increased. Be careful!");
 			// The range grows before the switch, so values 2 and 3 read as after pickup; beyond
 			// that it is set back to the maximum of 3.
 			JoyMove.NBRange++;

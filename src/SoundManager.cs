@@ -95,9 +95,6 @@ if (leveltime > 0){															//calculates level time
 	// call stops GameOver from being started again on every frame after time runs out.
 	if(call == true){	
 	StartCoroutine(GameOver());}
-	// This load also runs on the same frame, so the three-second wait in GameOver may never
-	// finish.
-	Application.LoadLevel(0);			// returns us to the title screen, to start over after the game is over
     }
 }
 

@@ -7,14 +7,13 @@ void Update () {
 	transform.Rotate (0, 40 * Time.deltaTime, 0);
 }
 /// <summary>
-/// Picking this up with layer 14 gives 16, both powers; otherwise it sets 15, which drops a
-/// bombs-only power gained earlier.
+/// Picking this up with layer 14 or 16 gives 16, both powers; otherwise it sets 15.
 /// </summary>
 void OnTriggerEnter(Collider other)
 {
 if(other.gameObject.name == "Player"){
 notify.notifyins.displayMessage("You can walk through bricks");
-if(JoyMove.walkthroughB == 14){
+if(JoyMove.walkthroughB == 14 || JoyMove.walkthroughB == 16){
 JoyMove.walkthroughB = 16;
 other.gameObject.layer = JoyMove.walkthroughB;
 Destroy(gameObject);

@@ -65,6 +65,8 @@ public class LevelTests {
 		p.Do("wait 555");
 		Assert.Equal(1, Application.loadedLevel);
 		p.Do("wait 3");
+		Assert.NotNull(GameObject.Find("GameOver"));
+		p.Do("wait 3");
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal((0, 0), (PlayerPrefs.GetInt("DET"), PlayerPrefs.GetInt("DY")));
 	}

@@ -55,7 +55,7 @@ public class PowerUpTests {
 	}
 
 	/// <summary>Speed goes 11, 13, then no more; range stops at 3 and its bombs still blast; the
-	/// walk-through powers join to 16 from either order; health is restored only when below 5.</summary>
+	/// walk-through powers join to 16 from either order and stay so; health is restored only when below 5.</summary>
 	[Fact]
 	public void PowerUpsStopAtTheirMaximumAndJoinAsTheySay() {
 		using Play p = Level();
@@ -70,6 +70,8 @@ public class PowerUpTests {
 		p.Give(4);
 		Assert.Equal(14, Play.Player.layer);
 		Assert.Single(Play.All("BombWalkPowerUp(Clone)"));
+		p.Give(5);
+		Assert.Equal(16, Play.Player.layer);
 		p.Give(5);
 		Assert.Equal(16, Play.Player.layer);
 		JoyMove.walkthroughB = 0;
