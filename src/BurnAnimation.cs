@@ -6,7 +6,7 @@ using System.Collections;
 /// about 0.7 s and then repeats.
 /// </summary>
 [System.Serializable]
-public class u : MonoBehaviour {
+public class BurnAnimation : MonoBehaviour {
 		
 	public Texture normal;
 	public Texture startburn1;
@@ -18,7 +18,7 @@ public class u : MonoBehaviour {
 	
 	public bool call;
 	
-	public u()
+	public BurnAnimation()
 	{
 		call = true;
 	}
