@@ -33,7 +33,6 @@ public class Blast1 : MonoBehaviour
 	/// </summary>
 	public virtual void OnDisable ()
 	{
-		bool boomflag = true;
 		// Applied only to the vertical blast; vertical explosions keep identity rotation.
 		Quaternion vertical = Quaternion.Euler (0, 90, 0);
 		DropBombs.totalbombs--;
@@ -42,29 +41,29 @@ public class Blast1 : MonoBehaviour
 		int bombradius = JoyMove.NBRange;
 
 		if (bombradius == 1) {
-			if (b1.horizon == boomflag) {
+			if (b1.horizon) {
 				Instantiate (Hexplosion1, transform.position, Quaternion.identity);
 				Instantiate (blastH1, transform.position, Quaternion.identity);
 			}
-			if (b2.vertical == boomflag) {
+			if (b2.vertical) {
 				Instantiate (blastV1, transform.position, vertical);
 				Instantiate (Vexplosion1, transform.position, Quaternion.identity);
 			}
 		} else if (bombradius == 2) {
-			if (b1.horizon == boomflag) {
+			if (b1.horizon) {
 				Instantiate (Hexplosion2, transform.position, Quaternion.identity);
 				Instantiate (blastH2, transform.position, Quaternion.identity);
 			}
-			if (b2.vertical == boomflag) {
+			if (b2.vertical) {
 				Instantiate (blastV2, transform.position, vertical);
 				Instantiate (Vexplosion2, transform.position, Quaternion.identity);
 			}
 		} else if (bombradius == 3) {
-			if (b1.horizon == boomflag) {
+			if (b1.horizon) {
 				Instantiate (Hexplosion3, transform.position, Quaternion.identity);
 				Instantiate (blastH3, transform.position, Quaternion.identity);
 			}
-			if (b2.vertical == boomflag) {
+			if (b2.vertical) {
 				Instantiate (blastV3, transform.position, vertical);
 				Instantiate (Vexplosion3, transform.position, Quaternion.identity);
 			}

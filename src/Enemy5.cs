@@ -98,7 +98,6 @@ public class Enemy5 : MonoBehaviour {
 	
 	
 	public virtual void OnControllerColliderHit  ( ControllerColliderHit hit   ){
-		bool a = true;
 		if(hit.collider.gameObject.tag == "bricks" || hit.collider.gameObject.name == "walls" || hit.collider.gameObject.tag == "blocks" || hit.collider.gameObject.tag == "enemy" || hit.collider.gameObject.tag == "bomb")
 		{
 			// Any blocking hit reverses direction along the current axis.
@@ -109,7 +108,7 @@ public class Enemy5 : MonoBehaviour {
 			// Values 0 to 4; only 1 triggers, so there is a one in five chance per hit to schedule
 			// a change of axis.
 			int rand2 = Random.Range(0,5);
-			if(rand2 == 1 && horizontal == a)
+			if(rand2 == 1 && horizontal)
 				StartCoroutine(Switch1());
 			else if(rand2 == 1 && horizontal == false)
 					StartCoroutine(Switch2());
@@ -118,13 +117,12 @@ public class Enemy5 : MonoBehaviour {
 	}
 	
 	public virtual void CheckUpClearence (){
-		bool a = true;
 		Debug.DrawRay(tr.position, direc, Color.green);
 		Debug.DrawRay(tl.position, direc, Color.green);
 		// Turns onto the z axis when both side rays miss within 6 units in either the direc or the
 		// -direc direction, meaning a full-width lane is open.
-		if(Physics.Raycast (tr.position, direc, 6, layerMask) != a && Physics.Raycast (tl.position, direc, 6, layerMask) != a ||
-			Physics.Raycast (tr.position, -direc, 6, layerMask) != a && Physics.Raycast (tl.position, -direc, 6, layerMask) != a )
+		if(!Physics.Raycast (tr.position, direc, 6, layerMask) && !Physics.Raycast (tl.position, direc, 6, layerMask) ||
+			!Physics.Raycast (tr.position, -direc, 6, layerMask) && !Physics.Raycast (tl.position, -direc, 6, layerMask) )
 		{
 			up = false; 
 			horizontal = false;	
@@ -134,13 +132,12 @@ public class Enemy5 : MonoBehaviour {
 	}
 	
 	public virtual void CheckSideClearence (){
-		bool a = true;
 		Debug.DrawRay(rt.position, direc2, Color.green);
 		Debug.DrawRay(rl.position, direc2, Color.green);
 				
 		// Turns onto the x axis when both rays miss within 6 units in one direction along direc2.
-		if(Physics.Raycast (rt.position, direc2, 6, layerMask) != a && Physics.Raycast (rl.position, direc2, 6, layerMask) != a ||
-			Physics.Raycast (rt.position, -direc2, 6, layerMask) != a && Physics.Raycast (rl.position, -direc2, 6, layerMask) != a )
+		if(!Physics.Raycast (rt.position, direc2, 6, layerMask) && !Physics.Raycast (rl.position, direc2, 6, layerMask) ||
+			!Physics.Raycast (rt.position, -direc2, 6, layerMask) && !Physics.Raycast (rl.position, -direc2, 6, layerMask) )
 		{
 			down = false; 
 			horizontal = true;	

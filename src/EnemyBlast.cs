@@ -32,15 +32,14 @@ public class EnemyBlast : MonoBehaviour {
 	/// explosions.
 	/// </summary>
 	public virtual void OnDisable () {
-		bool a = true;
 		Quaternion euler = Quaternion.Euler(0, 90, 0);
-		if(b1.horizon == a){
+		if(b1.horizon){
 			Instantiate(Hexplosion1, transform.position, Quaternion.identity); 
 				
 			Instantiate(blastH1, transform.position, Quaternion.identity);
 		}
 		
-		if(b2.vertical == a){
+		if(b2.vertical){
 			// The vertical blast is spawned rotated 90 degrees about y, so it can reuse a
 			// horizontal shape.
 			Instantiate(blastV1, transform.position, euler);

@@ -10,7 +10,6 @@ void Start () {
 }
 
 void Update () {
-bool kj = true;
 // A timeScale of zero marks the state where the camera sweeps back and forth instead of following.
 if(Time.timeScale != 0){									//Camera follows the player, but only in the map of the level
  
@@ -47,7 +46,7 @@ transform.position = pos;
 }
 }
 else{
-	if(moveright == kj)
+	if(moveright)
 	transform.Translate(Vector3.right*.5f);							//moves camera in a straight line if the player dies
 	else
 	transform.Translate(-Vector3.right*.5f);

@@ -116,7 +116,6 @@ public class enemy8 : MonoBehaviour {
 	}
 	
 	 public  void OnControllerColliderHit (ControllerColliderHit hit ) {
-		bool a=true;
 		if ((((hit.collider.gameObject.tag=="bricks")||(hit.collider.gameObject.name=="walls")||(hit.collider.gameObject.tag=="blocks")||(hit.collider.gameObject.tag=="enemy") )))
 		 {
 			// Reverse along the current axis.
@@ -124,8 +123,8 @@ public class enemy8 : MonoBehaviour {
 				else speed =1;
 			// Integer range 0..4, so about a 1-in-5 chance per hit to schedule an axis change.
 			int m=Random.Range(0,5);
-			if ((m==1) && (horizontal==a)) StartCoroutine( Switch1());
-			else if ((m==1) && (horizontal!=a)) StartCoroutine( Switch2());	
+			if ((m==1) && (horizontal)) StartCoroutine( Switch1());
+			else if ((m==1) && (!horizontal)) StartCoroutine( Switch2());	
 			
 			}}
 	
@@ -134,18 +133,18 @@ public class enemy8 : MonoBehaviour {
 	/// both probes.
 	/// </summary>
 	public void  CheckUpClearence ()
-	{bool a=true;if( 
-		(   (Physics.Raycast(tr.position, direc, 6, layerMask)!=a)
-		&& (Physics.Raycast(tl.position, direc, 6, layerMask)!=a)   )
-		|| (   (Physics.Raycast(tr.position, -direc, 6, layerMask)!=a)
-		&& (Physics.Raycast(tl.position, -direc, 6, layerMask)!=a)   ) )
+	{if( 
+		(   (!Physics.Raycast(tr.position, direc, 6, layerMask))
+		&& (!Physics.Raycast(tl.position, direc, 6, layerMask))   )
+		|| (   (!Physics.Raycast(tr.position, -direc, 6, layerMask))
+		&& (!Physics.Raycast(tl.position, -direc, 6, layerMask))   ) )
 			 {up=false;horizontal=false; movement_x= 0; movement_z=5;}}
 	
 	public void  CheckSideClearence ()
-	{ bool a=true;if(   (   (Physics.Raycast(rt.position, direc2, 6, layerMask)!=a)
-		&& (Physics.Raycast(rl.position, direc2, 6, layerMask) !=a) )
-		|| (      (Physics.Raycast(rt.position, -direc2, 6, layerMask)!=a)
-		&& (Physics.Raycast(rl.position, -direc2, 6, layerMask)!=a)    )    )
+	{if(   (   (!Physics.Raycast(rt.position, direc2, 6, layerMask))
+		&& (!Physics.Raycast(rl.position, direc2, 6, layerMask)) )
+		|| (      (!Physics.Raycast(rt.position, -direc2, 6, layerMask))
+		&& (!Physics.Raycast(rl.position, -direc2, 6, layerMask))    )    )
 			 {down=false; horizontal=true; movement_x= 5; movement_z=0;}}
 	
 	
@@ -171,26 +170,26 @@ public class enemy8 : MonoBehaviour {
 	/// toward the player instead of keeping its old sign.
 	/// </summary>
 	public void  CheckUpClearence2 ()
-	{bool a=true;if( 
-		(   (Physics.Raycast(tr.position, direc, 6)!=a)
-		&& (Physics.Raycast(tl.position, direc, 6)!=a)   )
+	{if( 
+		(   (!Physics.Raycast(tr.position, direc, 6))
+		&& (!Physics.Raycast(tl.position, direc, 6))   )
 		 )
 			 {up2=false;horizontal=false; movement_x= 0; movement_z=5;speed=1;}}
 	
 	public void  CheckSideClearence2 ()
-	{ bool a=true;if(   (   (Physics.Raycast(rt.position, direc2, 6)!=a)
-		&& (Physics.Raycast(rl.position, direc2, 6) !=a) ))
+	{if(   (   (!Physics.Raycast(rt.position, direc2, 6))
+		&& (!Physics.Raycast(rl.position, direc2, 6)) ))
 			 {down2=false; horizontal=true; movement_x= 5; movement_z=0;speed=1;}}
 	public void  CheckUpClearence3 ()
-	{bool a=true;if( 
-		(   (Physics.Raycast(tr.position, -direc, 6)!=a)
-		&& (Physics.Raycast(tl.position, -direc, 6)!=a)   )
+	{if( 
+		(   (!Physics.Raycast(tr.position, -direc, 6))
+		&& (!Physics.Raycast(tl.position, -direc, 6))   )
 		)
 			 {up3=false;horizontal=false; movement_x= 0; movement_z=5;speed=-1;}}
 	
 	public void  CheckSideClearence3 ()
-	{ bool a=true;if(   (   (Physics.Raycast(rt.position, -direc2, 6)!=a)
-		&& (Physics.Raycast(rl.position, -direc2, 6) !=a) )
+	{if(   (   (!Physics.Raycast(rt.position, -direc2, 6))
+		&& (!Physics.Raycast(rl.position, -direc2, 6)) )
 		)
 			 {down3=false; horizontal=true; movement_x= 5; movement_z=0;speed=-1;}}}
 

@@ -77,7 +77,6 @@ public class enemy11 : MonoBehaviour {
 	}
 	
 	void OnControllerColliderHit (ControllerColliderHit hit) {
-		bool b = true;
 		// Walls are matched by object name and everything else by tag, so renaming the wall object
 		// stops enemies turning at it.
 		if (hit.collider.gameObject.tag == "bricks" || hit.collider.gameObject.name == "walls" || hit.collider.gameObject.tag == "blocks" || hit.collider.gameObject.tag == "enemy" || hit.collider.gameObject.tag == "bomb") {
@@ -88,7 +87,7 @@ public class enemy11 : MonoBehaviour {
 			// Random.Range with ints excludes the upper bound, so 0..4 gives a one-in-five chance
 			// of a delayed axis switch.
 			int rand2 = Random.Range (0, 5);
-			if (rand2 == 1 && horizontal == b) {
+			if (rand2 == 1 && horizontal) {
 				StartCoroutine (Switch1 ());
 			} else if (rand2 == 1 && !horizontal)
 			StartCoroutine (Switch2 ());
@@ -96,7 +95,6 @@ public class enemy11 : MonoBehaviour {
 	}
 	
 	void CheckUpClearence() {
-		bool b = true;
 		// up 
 		
 		Debug.DrawRay (tr.position, direc, Color.green);
@@ -104,7 +102,7 @@ public class enemy11 : MonoBehaviour {
 		
 		// Switches to the z axis when both rays are clear on one side, either along direc or along
 		// -direc. Either side being open is enough.
-		if ((Physics.Raycast (tr.position, direc, 6, layerMask) != b && Physics.Raycast (tl.position, direc, 6, layerMask) != b) || (Physics.Raycast (tr.position, -direc, 6, layerMask) != b && Physics.Raycast (tl.position, -direc, 6, layerMask) != b)) {
+		if ((!Physics.Raycast (tr.position, direc, 6, layerMask) && !Physics.Raycast (tl.position, direc, 6, layerMask)) || (!Physics.Raycast (tr.position, -direc, 6, layerMask) && !Physics.Raycast (tl.position, -direc, 6, layerMask))) {
 			up = false;
 			horizontal = false;
 			movement_x = 0;
@@ -113,13 +111,12 @@ public class enemy11 : MonoBehaviour {
 	}	
 	
 	void CheckSideClearence() {
-		bool b = true;
 		
 		// side 
 		Debug.DrawRay (rt.position, direc2, Color.green);
 		Debug.DrawRay (rl.position, direc2, Color.green);
 		
-		if ((Physics.Raycast (rt.position, direc2, 6, layerMask) != b && Physics.Raycast (rl.position, direc2, 6, layerMask) != b) || (Physics.Raycast (rt.position, -direc2, 6, layerMask) != b && Physics.Raycast (rl.position, -direc2, 6, layerMask) != b)) {
+		if ((!Physics.Raycast (rt.position, direc2, 6, layerMask) && !Physics.Raycast (rl.position, direc2, 6, layerMask)) || (!Physics.Raycast (rt.position, -direc2, 6, layerMask) && !Physics.Raycast (rl.position, -direc2, 6, layerMask))) {
 			down = false;
 			horizontal = true;
 			movement_x = 10;

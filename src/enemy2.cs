@@ -87,13 +87,12 @@ public class enemy2 : MonoBehaviour {
 	}
 	
 	void CheckUpClearence() {
-		bool b = true;
 		// up 
 
 		Debug.DrawRay (tr.position, direc, Color.green);
 		Debug.DrawRay (tl.position, direc, Color.green);
 
-		if ((Physics.Raycast (tr.position, direc, 6, layerMask) != b && Physics.Raycast (tl.position, direc, 6, layerMask) != b) || (Physics.Raycast (tr.position, -direc, 6, layerMask) != b && Physics.Raycast (tl.position, -direc, 6, layerMask) != b)) {
+		if ((!Physics.Raycast (tr.position, direc, 6, layerMask) && !Physics.Raycast (tl.position, direc, 6, layerMask)) || (!Physics.Raycast (tr.position, -direc, 6, layerMask) && !Physics.Raycast (tl.position, -direc, 6, layerMask))) {
 			up = false;
 			horizontal = false;
 			movement_x = 0;
@@ -102,13 +101,12 @@ public class enemy2 : MonoBehaviour {
 	}
 
 	void CheckSideClearence() {
-		bool b = true;
 
 		// side 
 		Debug.DrawRay (rt.position, direc2, Color.green);
 		Debug.DrawRay (rl.position, direc2, Color.green);
 
-		if ((Physics.Raycast (rt.position, direc2, 6, layerMask) != b && Physics.Raycast (rl.position, direc2, 6, layerMask) != b) || (Physics.Raycast (rt.position, -direc2, 6, layerMask) != b && Physics.Raycast (rl.position, -direc2, 6, layerMask) != b)) {
+		if ((!Physics.Raycast (rt.position, direc2, 6, layerMask) && !Physics.Raycast (rl.position, direc2, 6, layerMask)) || (!Physics.Raycast (rt.position, -direc2, 6, layerMask) && !Physics.Raycast (rl.position, -direc2, 6, layerMask))) {
 			down = false;
 			horizontal = true;
 			movement_x = 2;

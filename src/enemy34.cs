@@ -129,14 +129,13 @@ public class enemy34 : MonoBehaviour {
 	}
 
 	void OnControllerColliderHit (ControllerColliderHit hit) {
-		bool b = true;
 		if (hit.collider.gameObject.tag == "bricks" || hit.collider.gameObject.name == "walls" || hit.collider.gameObject.tag == "blocks" || hit.collider.gameObject.tag == "enemy" || hit.collider.gameObject.tag == "bomb") {
 			if (speed == 1)
 				speed = -1;
 			else 
 				speed = 1;
 			int rand2 = Random.Range (0, 5);
-			if (rand2 == 1 && horizontal == b) {
+			if (rand2 == 1 && horizontal) {
 				StartCoroutine (Switch1 ());
 			} else if (rand2 == 1 && !horizontal)
 			StartCoroutine (Switch2 ());
@@ -144,13 +143,12 @@ public class enemy34 : MonoBehaviour {
 	}
 	
 	void CheckUpClearence() {
-		bool b = true;
 		// up 
 		
 		Debug.DrawRay (tr.position, direc, Color.green);
 		Debug.DrawRay (tl.position, direc, Color.green);
 		
-		if ((Physics.Raycast (tr.position, direc, 6, layerMask) != b && Physics.Raycast (tl.position, direc, 6, layerMask) != b) || (Physics.Raycast (tr.position, -direc, 6, layerMask) != b && Physics.Raycast (tl.position, -direc, 6, layerMask) != b)) {
+		if ((!Physics.Raycast (tr.position, direc, 6, layerMask) && !Physics.Raycast (tl.position, direc, 6, layerMask)) || (!Physics.Raycast (tr.position, -direc, 6, layerMask) && !Physics.Raycast (tl.position, -direc, 6, layerMask))) {
 			up = false;
 			horizontal = false;
 			movement_x = 0;
@@ -159,13 +157,12 @@ public class enemy34 : MonoBehaviour {
 	}	
 	
 	void CheckSideClearence() {
-		bool b = true;
 		
 		// side 
 		Debug.DrawRay (rt.position, direc2, Color.green);
 		Debug.DrawRay (rl.position, direc2, Color.green);
 		
-		if ((Physics.Raycast (rt.position, direc2, 6, layerMask) != b && Physics.Raycast (rl.position, direc2, 6, layerMask) != b) || (Physics.Raycast (rt.position, -direc2, 6, layerMask) != b && Physics.Raycast (rl.position, -direc2, 6, layerMask) != b)) {
+		if ((!Physics.Raycast (rt.position, direc2, 6, layerMask) && !Physics.Raycast (rl.position, direc2, 6, layerMask)) || (!Physics.Raycast (rt.position, -direc2, 6, layerMask) && !Physics.Raycast (rl.position, -direc2, 6, layerMask))) {
 			down = false;
 			horizontal = true;
 			movement_x = 5;
@@ -191,9 +188,8 @@ public class enemy34 : MonoBehaviour {
 	
 	
 	void CheckUpClearence2 () {
-		bool b = true;
 		// These rays have no layer mask, so anything at all, the player included, blocks the turn.
-		if (Physics.Raycast (tr.position, direc, 6) != b && Physics.Raycast (tl.position, direc, 6) != b) {
+		if (!Physics.Raycast (tr.position, direc, 6) && !Physics.Raycast (tl.position, direc, 6)) {
 			up2 = false;
 			horizontal = false;
 			movement_x = 0;
@@ -204,8 +200,7 @@ public class enemy34 : MonoBehaviour {
 	}
 	
 	void CheckSideClearence2 () {
-		bool b = true;
-		if (Physics.Raycast (rt.position, direc2, 6) != b && Physics.Raycast (rl.position, direc2, 6) != b) {
+		if (!Physics.Raycast (rt.position, direc2, 6) && !Physics.Raycast (rl.position, direc2, 6)) {
 			down2 = false;
 			horizontal = true;
 			movement_x = 5;
@@ -216,8 +211,7 @@ public class enemy34 : MonoBehaviour {
 	
 	
 	void CheckUpClearence3 () {
-		bool b = true;
-		if (Physics.Raycast (tr.position, -direc, 6) != b && Physics.Raycast (tl.position, -direc, 6) != b) {
+		if (!Physics.Raycast (tr.position, -direc, 6) && !Physics.Raycast (tl.position, -direc, 6)) {
 			up3 = false;
 			horizontal = false;
 			movement_x = 0;
@@ -229,8 +223,7 @@ public class enemy34 : MonoBehaviour {
 	}
 	
 	void CheckSideClearence3 () {
-		bool b = true;
-		if (Physics.Raycast (rt.position, -direc2, 6) != b && Physics.Raycast (rl.position, -direc2, 6) != b) {
+		if (!Physics.Raycast (rt.position, -direc2, 6) && !Physics.Raycast (rl.position, -direc2, 6)) {
 			down3 = false;
 			horizontal = true;
 			movement_x = 5;

@@ -62,7 +62,6 @@ public class enemy6 : MonoBehaviour {
 	}
 	
 	void OnControllerColliderHit (ControllerColliderHit hit) {
-		bool b = true;
 		if (hit.collider.gameObject.tag == "bricks" || hit.collider.gameObject.name == "walls" || hit.collider.gameObject.tag == "blocks" || hit.collider.gameObject.tag == "enemy" || hit.collider.gameObject.tag == "bomb") {
 			if (speed == 1)
 				speed = -1;
@@ -71,7 +70,7 @@ public class enemy6 : MonoBehaviour {
 			// In about one hit in five it looks for a side path 2 to 4 seconds later. A new hit
 			// can start another coroutine while the first is still waiting.
 			int rand2 = Random.Range (0, 5);
-			if (rand2 == 1 && horizontal == b) {
+			if (rand2 == 1 && horizontal) {
 				StartCoroutine (Switch1 ());
 			} else if (rand2 == 1 && !horizontal)
 			StartCoroutine (Switch2 ());
@@ -79,7 +78,6 @@ public class enemy6 : MonoBehaviour {
 	}
 	
 	void CheckUpClearence() {
-		bool b = true;
 		// up 
 		
 		Debug.DrawRay (tr.position, direc, Color.green);
@@ -87,7 +85,7 @@ public class enemy6 : MonoBehaviour {
 		
 		// Needs both tr and tl clear on one side, so the enemy's whole width fits into the side
 		// corridor before it turns.
-		if ((Physics.Raycast (tr.position, direc, 6, layerMask) != b && Physics.Raycast (tl.position, direc, 6, layerMask) != b) || (Physics.Raycast (tr.position, -direc, 6, layerMask) != b && Physics.Raycast (tl.position, -direc, 6, layerMask) != b)) {
+		if ((!Physics.Raycast (tr.position, direc, 6, layerMask) && !Physics.Raycast (tl.position, direc, 6, layerMask)) || (!Physics.Raycast (tr.position, -direc, 6, layerMask) && !Physics.Raycast (tl.position, -direc, 6, layerMask))) {
 			up = false;
 			horizontal = false;
 			movement_x = 0;
@@ -96,13 +94,12 @@ public class enemy6 : MonoBehaviour {
 	}	
 	
 	void CheckSideClearence() {
-		bool b = true;
 		
 		// side 
 		Debug.DrawRay (rt.position, direc2, Color.green);
 		Debug.DrawRay (rl.position, direc2, Color.green);
 		
-		if ((Physics.Raycast (rt.position, direc2, 6, layerMask) != b && Physics.Raycast (rl.position, direc2, 6, layerMask) != b) || (Physics.Raycast (rt.position, -direc2, 6, layerMask) != b && Physics.Raycast (rl.position, -direc2, 6, layerMask) != b)) {
+		if ((!Physics.Raycast (rt.position, direc2, 6, layerMask) && !Physics.Raycast (rl.position, direc2, 6, layerMask)) || (!Physics.Raycast (rt.position, -direc2, 6, layerMask) && !Physics.Raycast (rl.position, -direc2, 6, layerMask))) {
 			down = false;
 			horizontal = true;
 			movement_x = 5;

@@ -125,14 +125,13 @@ public class enemy7 : MonoBehaviour {
 	}
 
 	void OnControllerColliderHit (ControllerColliderHit hit) {
-		bool b = true;
 		if (hit.collider.gameObject.tag == "bricks" || hit.collider.gameObject.name == "walls" || hit.collider.gameObject.tag == "blocks" || hit.collider.gameObject.tag == "enemy" || hit.collider.gameObject.tag == "bomb") {
 			if (speed == 1)
 				speed = -1;
 			else 
 				speed = 1;
 			int rand2 = Random.Range (0, 5);
-			if (rand2 == 1 && horizontal == b) {
+			if (rand2 == 1 && horizontal) {
 				StartCoroutine (Switch1 ());
 			} else if (rand2 == 1 && !horizontal)
 			StartCoroutine (Switch2 ());
@@ -140,10 +139,9 @@ public class enemy7 : MonoBehaviour {
 	}
 	
 	void CheckUpClearence() {
-		bool b = true;
 		// up 
 		
-		if ((Physics.Raycast (tr.position, direc, 6, layerMask) != b && Physics.Raycast (tl.position, direc, 6, layerMask) != b) || (Physics.Raycast (tr.position, -direc, 6, layerMask) != b && Physics.Raycast (tl.position, -direc, 6, layerMask) != b)) {
+		if ((!Physics.Raycast (tr.position, direc, 6, layerMask) && !Physics.Raycast (tl.position, direc, 6, layerMask)) || (!Physics.Raycast (tr.position, -direc, 6, layerMask) && !Physics.Raycast (tl.position, -direc, 6, layerMask))) {
 			up = false;
 			horizontal = false;
 			movement_x = 0;
@@ -152,10 +150,9 @@ public class enemy7 : MonoBehaviour {
 	}	
 	
 	void CheckSideClearence() {
-		bool b = true;
 		
 		// side 
-		if ((Physics.Raycast (rt.position, direc2, 6, layerMask) != b && Physics.Raycast (rl.position, direc2, 6, layerMask) != b) || (Physics.Raycast (rt.position, -direc2, 6, layerMask) != b && Physics.Raycast (rl.position, -direc2, 6, layerMask) != b)) {
+		if ((!Physics.Raycast (rt.position, direc2, 6, layerMask) && !Physics.Raycast (rl.position, direc2, 6, layerMask)) || (!Physics.Raycast (rt.position, -direc2, 6, layerMask) && !Physics.Raycast (rl.position, -direc2, 6, layerMask))) {
 			down = false;
 			horizontal = true;
 			movement_x = 5;
@@ -181,9 +178,8 @@ public class enemy7 : MonoBehaviour {
 	
 	
 	void CheckUpClearence2 () {
-		bool b = true;
 		// Uses unmasked rays, unlike CheckUpClearence, so layer 11 objects block this turn too.
-		if (Physics.Raycast (tr.position, direc, 6) != b && Physics.Raycast (tl.position, direc, 6) != b) {
+		if (!Physics.Raycast (tr.position, direc, 6) && !Physics.Raycast (tl.position, direc, 6)) {
 			up2 = false;
 			horizontal = false;
 			movement_x = 0;
@@ -193,8 +189,7 @@ public class enemy7 : MonoBehaviour {
 	}
 	
 	void CheckSideClearence2 () {
-		bool b = true;
-		if (Physics.Raycast (rt.position, direc2, 6) != b && Physics.Raycast (rl.position, direc2, 6) != b) {
+		if (!Physics.Raycast (rt.position, direc2, 6) && !Physics.Raycast (rl.position, direc2, 6)) {
 			down2 = false;
 			horizontal = true;
 			movement_x = 5;
@@ -205,8 +200,7 @@ public class enemy7 : MonoBehaviour {
 	
 	
 	void CheckUpClearence3 () {
-		bool b = true;
-		if (Physics.Raycast (tr.position, -direc, 6) != b && Physics.Raycast (tl.position, -direc, 6) != b) {
+		if (!Physics.Raycast (tr.position, -direc, 6) && !Physics.Raycast (tl.position, -direc, 6)) {
 			up3 = false;
 			horizontal = false;
 			movement_x = 0;
@@ -217,8 +211,7 @@ public class enemy7 : MonoBehaviour {
 	}
 	
 	void CheckSideClearence3 () {
-		bool b = true;
-		if (Physics.Raycast (rt.position, -direc2, 6) != b && Physics.Raycast (rl.position, -direc2, 6) != b) {
+		if (!Physics.Raycast (rt.position, -direc2, 6) && !Physics.Raycast (rl.position, -direc2, 6)) {
 			down3 = false;
 			horizontal = true;
 			movement_x = 5;

@@ -50,7 +50,6 @@ public class forward : MonoBehaviour {
 	}			
 		
 	public virtual void Update (){
-		bool a = true;
 		// This code will run only if the left button of the mouse is pressed
 		// and during the time interval and while still
 		// pressing the same button
@@ -73,7 +72,7 @@ public class forward : MonoBehaviour {
 		}
 		// Idle is shown only when none of the four direction buttons is held and the hero is
 		// alive; this runs every frame, so it keeps forcing the -180 facing and replaying idle.
-		if( !f && !r && !b && !l && JoyMove.alive == a){
+		if( !f && !r && !b && !l && JoyMove.alive){
 			character.transform.rotation = Quaternion.Euler(0,-180,0);
 			character.animation.Play("idle");
 		}
