@@ -15,7 +15,7 @@ public class enemy8 : MonoBehaviour {
 	/// Every layer bit except layer 11, so the random-turn clearance rays ignore that layer; the
 	/// player-chasing checks cast against all layers.
 	/// </summary>
-	private int layerMask=-2049;
+	private int layerMask=~(1 << 11);
 	public Transform tr;
 	public Transform tl;
 	public Transform rt;

@@ -12,10 +12,9 @@ public class enemy11 : MonoBehaviour {
 	private bool up;
 	private bool down;
 	/// <summary>
-	/// In two's complement this is every bit set except bit 11, so the clearance rays skip layer
-	/// 11.
+	/// Every layer except layer 11, so the clearance rays skip layer 11.
 	/// </summary>
-	private int layerMask = -2049;
+	private int layerMask = ~(1 << 11);
 	public Transform tr;
 	public Transform tl;
 	public Transform rt;

@@ -15,7 +15,7 @@ public class enemy2 : MonoBehaviour {
 	/// Every bit set except bit 9, so the rays skip layer 9, unlike the other enemies which skip
 	/// layer 11.
 	/// </summary>
-	private int layerMask = -513;
+	private int layerMask = ~(1 << 9);
 	public Transform tr;
 	public Transform tl;
 	public Transform rt;

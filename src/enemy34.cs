@@ -15,7 +15,7 @@ public class enemy34 : MonoBehaviour {
 	private bool down2;
 	private bool up3;
 	private bool down3;
-	private int layerMask = -2049;
+	private int layerMask = ~(1 << 11);
 	public Transform tr;
 	public Transform tl;
 	public Transform rt;

@@ -11,7 +11,7 @@ public class enemy6 : MonoBehaviour {
 	private CharacterController controller;	
 	private bool up;
 	private bool down;
-	private int layerMask = -2049;
+	private int layerMask = ~(1 << 11);
 	public Transform tr;
 	public Transform tl;
 	public Transform rt;
