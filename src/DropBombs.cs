@@ -50,33 +50,20 @@ public class DropBombs : MonoBehaviour {
 	}
 
 	public virtual void OnClick () {
-		int a;
-		Vector3 b;
-		Vector3 c;
-		Vector3 f;
-		Vector3 l;
-		Vector3 n;
-		Vector3 r;
-		Vector3 x;
 		if(JoyMove.alive == true)
 		{
 			// BNum is the burst size: how many timed bombs can be dropped before the cooldown
 			// starts, and the cap on live remote bombs; any value above 4 acts like 4.
-			a = JoyMove.BNum;
-			Vector3 y;
-            Vector3 z;
-			Vector3 asss;
 			
-			if(a == 1){						
+			if(JoyMove.BNum == 1){						
 				if(remote == false){
 					// With a burst of one, every timed bomb starts the nextBomb-second cooldown.
 					if(blast < Time.time)
 					{			
 						// Bombs are always placed at height 2.5, under the player's x and z.
-						b = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
 						
 						
-						Instantiate(prefab, b, Quaternion.identity);	
+						Instantiate(prefab, new Vector3(player.transform.position.x,2.5f,player.transform.position.z), Quaternion.identity);	
 						audio.Play();
 						
 						blast = (int)(Time.time + nextBomb);				
@@ -85,11 +72,10 @@ public class DropBombs : MonoBehaviour {
 				else if(totalbombs == 0)
 				{
 					audio.Play();
-					c = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
 						
 					// Stores the bomb for DetonateButton; when the index wraps, an older entry in
 					// that slot is overwritten.
-					bombs[i] = (GameObject)Instantiate(prefab2, c, Quaternion.identity);	
+					bombs[i] = (GameObject)Instantiate(prefab2, new Vector3(player.transform.position.x,2.5f,player.transform.position.z), Quaternion.identity);	
 						
 					i ++;
 					if(i == 4)
@@ -98,7 +84,7 @@ public class DropBombs : MonoBehaviour {
 					totalbombs ++;
 				}
 			}
-			else if(a == 2){
+			else if(JoyMove.BNum == 2){
 				if(remote == false){
 				if(blast < Time.time)
 				{					
@@ -106,9 +92,8 @@ public class DropBombs : MonoBehaviour {
 					// second, so two bombs can go down back to back.
 					countBombs++;
 					
-					f = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
 						
-					Instantiate(prefab, f, Quaternion.identity);	
+					Instantiate(prefab, new Vector3(player.transform.position.x,2.5f,player.transform.position.z), Quaternion.identity);	
 					audio.Play();
 					if(countBombs == 2)
 					{
@@ -121,9 +106,8 @@ public class DropBombs : MonoBehaviour {
 				else if(totalbombs < 2)
 				{
 					audio.Play();
-					l = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
 						
-					bombs[i] = (GameObject)Instantiate(prefab2, l, Quaternion.identity);	
+					bombs[i] = (GameObject)Instantiate(prefab2, new Vector3(player.transform.position.x,2.5f,player.transform.position.z), Quaternion.identity);	
 						
 					i ++;
 					if(i == 4)
@@ -132,15 +116,14 @@ public class DropBombs : MonoBehaviour {
 					totalbombs ++;
 				}
 			}
-			else if(a == 3){
+			else if(JoyMove.BNum == 3){
 				if(remote == false){
 					if(blast < Time.time)
 					{
 					countBombs ++;
 					audio.Play();
-					n = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
 						
-					Instantiate(prefab, n, Quaternion.identity);	
+					Instantiate(prefab, new Vector3(player.transform.position.x,2.5f,player.transform.position.z), Quaternion.identity);	
 						
 						
 						// Third bomb of the burst starts the cooldown and resets the count.
@@ -154,9 +137,8 @@ public class DropBombs : MonoBehaviour {
 				else if(totalbombs < 3)
 				{
 					audio.Play();
-					r = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
 						
-					bombs[i] = (GameObject)Instantiate(prefab2, r, Quaternion.identity);	
+					bombs[i] = (GameObject)Instantiate(prefab2, new Vector3(player.transform.position.x,2.5f,player.transform.position.z), Quaternion.identity);	
 						
 					i ++;
 					if(i == 4)
@@ -165,15 +147,14 @@ public class DropBombs : MonoBehaviour {
 					totalbombs ++;
 				}
 			}
-			else if(a == 4){
+			else if(JoyMove.BNum == 4){
 				if(remote == false){
 					if(blast < Time.time)
 					{
 					audio.Play();
 					countBombs ++;
-					x= new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
 						
-					Instantiate(prefab, x, Quaternion.identity);	
+					Instantiate(prefab, new Vector3(player.transform.position.x,2.5f,player.transform.position.z), Quaternion.identity);	
 						
 						// Fourth bomb of the burst starts the cooldown and resets the count.
 						if(countBombs == 4)
@@ -186,9 +167,8 @@ public class DropBombs : MonoBehaviour {
 				else if(totalbombs < 4)
 				{
 					audio.Play();
-					y = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
 						
-					bombs[i] = (GameObject)Instantiate(prefab2, y, Quaternion.identity);	
+					bombs[i] = (GameObject)Instantiate(prefab2, new Vector3(player.transform.position.x,2.5f,player.transform.position.z), Quaternion.identity);	
 						
 					i ++;
 					if(i == 4)
@@ -203,9 +183,8 @@ public class DropBombs : MonoBehaviour {
 					{
 					audio.Play();
 					countBombs ++;
-					z= new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
 						
-					Instantiate(prefab, z, Quaternion.identity);	
+					Instantiate(prefab, new Vector3(player.transform.position.x,2.5f,player.transform.position.z), Quaternion.identity);	
 						
 						if(countBombs == 4)
 						{
@@ -217,9 +196,8 @@ public class DropBombs : MonoBehaviour {
 				else if(totalbombs < 4)
 				{
 					audio.Play();
-					asss = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
 						
-					bombs[i] = (GameObject)Instantiate(prefab2, asss, Quaternion.identity);	
+					bombs[i] = (GameObject)Instantiate(prefab2, new Vector3(player.transform.position.x,2.5f,player.transform.position.z), Quaternion.identity);	
 						
 					i ++;
 					if(i == 4)

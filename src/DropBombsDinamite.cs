@@ -33,40 +33,31 @@ public class DropBombsDinamite : MonoBehaviour {
 	}
 
 	public virtual void OnClick () {
-		int a;
-		Vector3 b;
-		Vector3 c;
-		Vector3 f;
-		Vector3 l;
 		if(JoyMove.alive == true)
 		{
 			// BNum sets how many bombs may be dropped in a row before the nextBomb-second
 			// cooldown; values above 4 behave like 4.
-			a = JoyMove.BNum;
-			Vector3 n;
-			if(a == 1){						
+			if(JoyMove.BNum == 1){						
 				if(blast < Time.time)
 				{			
 					
 					// Placed at a fixed height of 2.5, directly under the player.
-					b = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
 					
 					
-					Instantiate(prefab, b, Quaternion.identity);				
+					Instantiate(prefab, new Vector3(player.transform.position.x,2.5f,player.transform.position.z), Quaternion.identity);				
 					// With a burst of one, every drop starts the cooldown.
 					blast = (int)(Time.time + nextBomb);				
 				}
 			}
-			else if(a == 2){
+			else if(JoyMove.BNum == 2){
 				
 				if(blast < Time.time)
 				{					
 					countBombs ++;					
 					
 					
-					c = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
 						
-					Instantiate(prefab, c, Quaternion.identity);	
+					Instantiate(prefab, new Vector3(player.transform.position.x,2.5f,player.transform.position.z), Quaternion.identity);	
 					// The second bomb of a burst starts the cooldown and resets the count.
 					if(countBombs == 2)
 					{
@@ -78,15 +69,14 @@ public class DropBombsDinamite : MonoBehaviour {
 				}
 				
 			}
-			else if(a == 3){
+			else if(JoyMove.BNum == 3){
 				
 				if(blast < Time.time)
 				{
 					countBombs ++;
 					
-					f = new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
 						
-					Instantiate(prefab, f, Quaternion.identity);	
+					Instantiate(prefab, new Vector3(player.transform.position.x,2.5f,player.transform.position.z), Quaternion.identity);	
 						
 						
 						// The third bomb of a burst starts the cooldown and resets the count.
@@ -99,15 +89,14 @@ public class DropBombsDinamite : MonoBehaviour {
 				}
 				
 			}
-			else if(a == 4){
+			else if(JoyMove.BNum == 4){
 					
 				if(blast < Time.time)
 				{
 					
 					countBombs ++;
-					l= new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
 						
-					Instantiate(prefab, l, Quaternion.identity);	
+					Instantiate(prefab, new Vector3(player.transform.position.x,2.5f,player.transform.position.z), Quaternion.identity);	
 						
 						// The fourth bomb of a burst starts the cooldown and resets the count.
 						if(countBombs == 4)
@@ -124,9 +113,8 @@ public class DropBombsDinamite : MonoBehaviour {
 				if(blast < Time.time)
 				{
 					countBombs ++;
-					n= new Vector3(player.transform.position.x,2.5f,player.transform.position.z);
 						
-					Instantiate(prefab, n, Quaternion.identity);	
+					Instantiate(prefab, new Vector3(player.transform.position.x,2.5f,player.transform.position.z), Quaternion.identity);	
 						
 						if(countBombs == 4)
 						{
