@@ -13,8 +13,6 @@ public class FastWalkingPowerUp : UnityEngine.MonoBehaviour
     {
         if(other.collider.gameObject.name == "Player" )
         {
-            JoyMove j = (JoyMove)other.collider.gameObject.GetComponent(typeof(JoyMove));
-            
             // speedCount is static on JoyMove, so it counts across pickups: the first sets speed
             // 11, the second 13, and later ones leave it at 13.
             JoyMove.speedCount += 1;

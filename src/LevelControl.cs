@@ -92,77 +92,76 @@ public class LevelControl : MonoBehaviour {
 	/// outside 1 to 20 spawn none. The fields a, b and c are reused as loop counters.
 	/// </summary>
 	public virtual void Mother(){
-		int l=level;
-		if(l==1){
+		if(level==1){
 			notify.notifyins.displayMessage("There are total 8 enemies in every level");
 			for(int i=0; i<8; i++) Instantiate(enemy1, enemySpawns[i].position, Quaternion.identity);
-		}else if(l==2){
+		}else if(level==2){
 			notify.notifyins.displayMessage("One powerup is common every level. 2 rare. 3 even rarer");
 			for(a=0; a<5; a++) Instantiate(enemy1, enemySpawns[a].position, Quaternion.identity);
 			for(b=5; b<8; b++) Instantiate(enemy11, enemySpawns[b].position, Quaternion.identity);
-		}else if(l==3){
+		}else if(level==3){
 			notify.notifyins.displayMessage("All powerups are lost after losing a health");
 			for(a=0; a<5; a++) Instantiate(enemy11, enemySpawns[a].position, Quaternion.identity);
 			for(b=5; b<8; b++) Instantiate(enemy1, enemySpawns[b].position, Quaternion.identity);
-		}else if(l==4){
+		}else if(level==4){
 			notify.notifyins.displayMessage("Watch out for new enemy types in every level");
 			for(a=0; a<5; a++) Instantiate(enemy1, enemySpawns[a].position, Quaternion.identity);
 			for(b=5; b<8; b++) Instantiate(enemy2, enemySpawns[b].position, Quaternion.identity);
-		}else if(l==5){
+		}else if(level==5){
 			notify.notifyins.displayMessage("You can exit the game any time. \n Your progress is always saved");
 			for(a=0; a<5; a++) Instantiate(enemy11, enemySpawns[a].position, Quaternion.identity);
 			for(b=5; b<8; b++) Instantiate(enemy2, enemySpawns[b].position, Quaternion.identity);
-		}else if(l==6){
+		}else if(level==6){
 			notify.notifyins.displayMessage("Keep an eye on the time. Running out of time is an instant Game Over");
 			for(a=0; a<5; a++) Instantiate(enemy2, enemySpawns[a].position, Quaternion.identity);
 			for(b=5; b<8; b++) Instantiate(enemy11, enemySpawns[b].position, Quaternion.identity);
-		}else if(l==7){
+		}else if(level==7){
 			notify.notifyins.displayMessage("There are totally 20 levels in this game");
 			for(a=0; a<4; a++) Instantiate(enemy1, enemySpawns[a].position, Quaternion.identity);
 			for(b=4; b<8; b++) Instantiate(enemy3, enemySpawns[b].position, Quaternion.identity);
-		}else if(l==8){
+		}else if(level==8){
 			notify.notifyins.displayMessage("Pausing the game will pan the camera");
 			for(a=0; a<4; a++) Instantiate(enemy11, enemySpawns[a].position, Quaternion.identity);
 			for(b=4; b<8; b++) Instantiate(enemy3, enemySpawns[b].position, Quaternion.identity);	
-		}else if(l==9){
+		}else if(level==9){
 			for(a=0; a<5; a++) Instantiate(enemy2, enemySpawns[a].position, Quaternion.identity);
 			for(b=5; b<8; b++) Instantiate(enemy3, enemySpawns[b].position, Quaternion.identity);		
-		}else if(l==10){
+		}else if(level==10){
 			for(a=0; a<5; a++) Instantiate(enemy3, enemySpawns[a].position, Quaternion.identity);
 			for(b=5; b<8; b++) Instantiate(enemy11, enemySpawns[b].position, Quaternion.identity);	
-		}else if(l==11){
+		}else if(level==11){
 			for(a=0; a<5; a++) Instantiate(enemy3, enemySpawns[a].position, Quaternion.identity);
 			for(b=5; b<8; b++) Instantiate(enemy2, enemySpawns[b].position, Quaternion.identity);	
-		}else if(l==12){
+		}else if(level==12){
 			for(a=0; a<4; a++) Instantiate(enemy3, enemySpawns[a].position, Quaternion.identity);
 			for(b=4; b<8; b++) Instantiate(enemy2, enemySpawns[b].position, Quaternion.identity);	
-		}else if(l==13){
+		}else if(level==13){
 			for(a=0; a<5; a++) Instantiate(enemy11, enemySpawns[a].position, Quaternion.identity);
 			for(b=5; b<8; b++) Instantiate(enemy4, enemySpawns[b].position, Quaternion.identity);
-		}else if(l==14){
+		}else if(level==14){
 			for(a=0; a<4; a++) Instantiate(enemy11, enemySpawns[a].position, Quaternion.identity);
 			for(b=4; b<8; b++) Instantiate(enemy4, enemySpawns[b].position, Quaternion.identity);
-		}else if(l==15){
+		}else if(level==15){
 			for(a=0; a<5; a++) Instantiate(enemy2, enemySpawns[a].position, Quaternion.identity);
 			for(b=5; b<8; b++) Instantiate(enemy4, enemySpawns[b].position, Quaternion.identity);
-		}else if(l==16){
+		}else if(level==16){
 			for(a=0; a<4; a++) Instantiate(enemy11, enemySpawns[a].position, Quaternion.identity);
 			for(b=4; b<7; b++) Instantiate(enemy3, enemySpawns[b].position, Quaternion.identity);
 			// This spawn lowers TotalEnemies to 7, so the count covers only the other seven.
 			for(c=7; c<8; c++) {Instantiate(enemy8, enemySpawns[c].position, Quaternion.identity);TotalEnemies--;}
-		}else if(l==17){
+		}else if(level==17){
 			for(a=0; a<4; a++) Instantiate(enemy7, enemySpawns[a].position, Quaternion.identity);
 			for(b=4; b<7; b++) Instantiate(enemy2, enemySpawns[b].position, Quaternion.identity);
 			for(c=7; c<8; c++) Instantiate(enemy3, enemySpawns[c].position, Quaternion.identity);
-		}else if(l==18){
+		}else if(level==18){
 			for(a=0; a<4; a++) Instantiate(enemy7, enemySpawns[a].position, Quaternion.identity);
 			for(b=4; b<7; b++) Instantiate(enemy3, enemySpawns[b].position, Quaternion.identity);
 			for(c=7; c<8; c++) Instantiate(enemy6, enemySpawns[c].position, Quaternion.identity);
-		}else if(l==19){
+		}else if(level==19){
 			for(a=0; a<4; a++) Instantiate(enemy4, enemySpawns[a].position, Quaternion.identity);
 			for(b=4; b<7; b++) Instantiate(enemy6, enemySpawns[b].position, Quaternion.identity);
 			for(c=7; c<8; c++) Instantiate(enemy5, enemySpawns[c].position, Quaternion.identity);
-		}else if(l==20){
+		}else if(level==20){
 			for(a=0; a<4; a++) Instantiate(enemy7, enemySpawns[a].position, Quaternion.identity);
 			for(b=4; b<7; b++) Instantiate(enemy6, enemySpawns[b].position, Quaternion.identity);
 			for(c=7; c<8; c++) {Instantiate(enemy8, enemySpawns[c].position, Quaternion.identity);TotalEnemies--;}

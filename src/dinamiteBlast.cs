@@ -19,10 +19,9 @@ Destroy(gameObject , 3);
 /// seconds.
 /// </summary>
 void OnDisable(){
-	int y = JoyMove.DBRange;
 	
  // A DBRange of 2 or more uses the larger collider; 1 uses the smaller one.
- switch(y){														//range of explosion based on powerup, adds collider on the fist frame of lasting explosion
+ switch(JoyMove.DBRange){														//range of explosion based on powerup, adds collider on the fist frame of lasting explosion
 	
 	case 1:
 		Instantiate(effect , transform.position, Quaternion.identity);
