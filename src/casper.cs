@@ -54,7 +54,7 @@ public class enemy8 : MonoBehaviour {
 	}
 	
 	 public   void FixedUpdate () {
-		Vector3 a =Player.position;
+		Vector3 pos =Player.position;
 		// speed is only ever 1 or -1 and doubles as the facing sign, so the model is turned to
 		// match the travel direction.
 		if (horizontal==true) 
@@ -71,42 +71,42 @@ public class enemy8 : MonoBehaviour {
 	// Chasing only starts within 100 units; each branch below sets a turn request toward the
 	// player when the player shares a lane (within 0.5 or 1 unit across) and is more than 1 unit
 	// ahead on the other axis.
-	if  ((  (Vector3.Distance(a,transform.position)<100)))
+	if  ((  (Vector3.Distance(pos,transform.position)<100)))
 	{
 		
 		// The left test uses a narrower ±0.5 band than the others (±1).
-		if ((a.x<(transform.position.x-1)) 
+		if ((pos.x<(transform.position.x-1)) 
 			)
-			if((a.z<(transform.position.z+0.5f)) 
+			if((pos.z<(transform.position.z+0.5f)) 
 			)
-			if((a.z>(transform.position.z-0.5f)) 
+			if((pos.z>(transform.position.z-0.5f)) 
 			)
 			
 		{ print ("left");down3=true; return;}
 		// Early returns mean only one chase request is raised per step, in the order left, right,
 		// down, up.
-		if ((a.x>(transform.position.x+1)) 
+		if ((pos.x>(transform.position.x+1)) 
 			)
-			if((a.z<(transform.position.z+1)) 
+			if((pos.z<(transform.position.z+1)) 
 			)
-			if((a.z>(transform.position.z-1)) 
+			if((pos.z>(transform.position.z-1)) 
 			)
 			
 		{ down2=true; print ("right");return;}
-		if ((a.z<(transform.position.z-1)) 
+		if ((pos.z<(transform.position.z-1)) 
 			)
-			if((a.x<(transform.position.x+1)) 
+			if((pos.x<(transform.position.x+1)) 
 			)
-			if((a.x>(transform.position.x-1)) 
+			if((pos.x>(transform.position.x-1)) 
 			)
 			
 		{ up3=true; print ("down");return;}
 		
-		if ((a.z>(transform.position.z+1)) 
+		if ((pos.z>(transform.position.z+1)) 
 			)
-			if((a.x<(transform.position.x+1)) 
+			if((pos.x<(transform.position.x+1)) 
 			)
-			if((a.x>(transform.position.x-1)) 
+			if((pos.x>(transform.position.x-1)) 
 			)
 			
 		{ up2=true; print ("up");}
