@@ -18,11 +18,11 @@ public class JoyMove : UnityEngine.MonoBehaviour
     [System.NonSerialized]
     public static int BNum = 1;
     [System.NonSerialized]
-    public static bool fireproof = new bool();
+    public static bool fireproof;
     [System.NonSerialized]
     public static float speed = 9;
     [System.NonSerialized]
-    public static int speedCount = new int();
+    public static int speedCount;
     [System.NonSerialized]
     public static bool alive = true;
     [System.NonSerialized]

@@ -15,7 +15,7 @@ public class notify : MonoBehaviour {
 	public void Update (){
 	}
 	public void displayMessage (string message){
-		ntext.text = string.Empty + message;
+		ntext.text = message;
 		// The clear still pending for an earlier message is stopped, so each message shows five seconds.
 		StopAllCoroutines();
 		StartCoroutine(clearMessage());

@@ -26,7 +26,7 @@ public class tutorialManager : MonoBehaviour {
 	public virtual void Update (){
 	}
 	public virtual void displayMessage (string mess){
-		message.text = string.Empty + mess;
+		message.text = mess;
 	}
 	public virtual void dropabomb (){
 		bombButton.SetActive (true);
@@ -35,7 +35,7 @@ public class tutorialManager : MonoBehaviour {
 	public virtual void displayMessage2 (string mess){
 		// Hides the bomb pointer so it does not linger after the bomb step.
 		pointer2.SetActive (false);
-		message.text = string.Empty + mess;
+		message.text = mess;
 	}
 
 }
